@@ -20,16 +20,26 @@ namespace PelviZa
     public static class F
     {
         [SuppressMessage("Style", "IDE0060:Remove unused parameter", Justification = "We want the ContractUles to use the correct F.L values.")]
-        public static string L([CallerFilePath] string file = "", [CallerLineNumber] int line = 0)
+        public static FileLine L([CallerFilePath] string file = "", [CallerLineNumber] int line = 0)
         {
             // again, note that when we look at file computed this way, we will probably see the T4
             // version, not the
             // .cs version of the actual triggering file, so interpret appropriately.  
             while (@file.IndexOf(@"\") >= 0)
                 @file = @file.Substring(@file.IndexOf(@"\") + 1); 
-            return string.Format("{0}:{1}", file, line);
+            return new FileLine(string.Format("{0}:{1}", file, line));
 
         }
+    }
+
+    /// <summary>
+    /// The file:line that F.L() gives, a type of its own so that Msg tells it from a format.
+    /// </summary>
+    public struct FileLine
+    {
+        readonly string _text;
+        public FileLine(string text) { _text = text; }
+        public override string ToString() { return _text; }
     }
 
     /// <summary>
@@ -81,7 +91,9 @@ namespace PelviZa
         /// </summary>
         /// <param name="format"></param>
         /// <param name="parms"></param>
-        public static void Msg(string i_FileLine, string format  , params object[] parms)
+        public static void Msg(string format, params object[] parms) { Msg(new FileLine(""), format, parms); }
+
+        public static void Msg(FileLine i_FileLine, string format  , params object[] parms)
         {
             if (!Enabled) return; 
             var nowString = DateTime.Now.ToString("yy-MM-dd HH:mm:ss");

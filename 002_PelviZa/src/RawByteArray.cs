@@ -252,7 +252,7 @@ namespace PelviZa
             catch (NullReferenceException)
             {
                 Microsoft.Win32.Registry.SetValue(
-                      RegKey, name, val, Microsoft.Win32.RegistryValueKind.String);
+                      RegKey, name, val.ToString(), Microsoft.Win32.RegistryValueKind.String);
             }
 
             return val;
@@ -266,12 +266,12 @@ namespace PelviZa
                 // only update the registry if we are adminsitrator. 
                 if (IsAdministrator())
                     Microsoft.Win32.Registry.SetValue(
-                                RegKey, name, val, Microsoft.Win32.RegistryValueKind.String);
+                                RegKey, name, val.ToString(), Microsoft.Win32.RegistryValueKind.String);
             }
             catch (NullReferenceException)
             {
                 Microsoft.Win32.Registry.SetValue(
-                      RegKey, name, val, Microsoft.Win32.RegistryValueKind.String);
+                      RegKey, name, val.ToString(), Microsoft.Win32.RegistryValueKind.String);
             }
             return val;
         }

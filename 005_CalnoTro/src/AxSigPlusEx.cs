@@ -7,8 +7,8 @@ namespace CalnoTro
     public class AxSigPlusEx : AxSigPlus
     {
         /// <summary>
-        /// True only after a full-screen Blend refresh; reset by ink in Ink capture mode, by string
-        /// writes to the LCD, and by non-Blend refreshes.
+        /// True only after a full-screen Clear refresh; reset by ink in Ink capture mode, by string
+        /// writes to the LCD, and by non-Clear refreshes.
         /// </summary>
         private bool _lcdClear;
 
@@ -122,18 +122,18 @@ namespace CalnoTro
         {
             bool ok = true;
             Log.Msg(">>LCDRefresh(Mode={0}  Win={1}", writeMode, win);
-            // A Blend refresh clears the region; when the whole screen is already known blank it
+            // A Clear refresh clears the region; when the whole screen is already known blank it
             // is skipped, so only a redundant full-screen clear is avoided.
-            if (writeMode != WriteMode.Blend || !LcdClear) {
+            if (writeMode != WriteMode.Clear || !LcdClear) {
                 ok = base.LCDRefresh((short)writeMode, (short)win.X, (short)win.Y, (short)win.Width, (short)win.Height);
             }
             else {
                 Log.Msg("Skip Refresh Clear (already cleared)");
             }
-            // Any non-Blend refresh draws on the screen, so the blank flag is dropped; a Blend
-            // over the full LCD area marks it blank, while a partial Blend leaves the flag as it
+            // Any non-Clear refresh draws on the screen, so the blank flag is dropped; a Clear
+            // over the full LCD area marks it blank, while a partial Clear leaves the flag as it
             // was.
-            if (writeMode != WriteMode.Blend)
+            if (writeMode != WriteMode.Clear)
             {
                 _lcdClear = false;
             }
@@ -203,7 +203,7 @@ namespace CalnoTro
                                      (short)win.Width, (short)win.Height, 0, text);
             // Only writes to the visible LCD change what is shown; writes to other memory
             // destinations leave the blank flag alone.
-            if (memDest == MemDest.Lcd)
+            if (memDest == MemDest.Foreground)
             {
                 _lcdClear = false;
             }

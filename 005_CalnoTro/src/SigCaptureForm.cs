@@ -1425,7 +1425,7 @@ namespace CalnoTro
             // when the form buttons are enabled.
             _nextLcdButton.Visible = _nextFormButton.Enabled && OnSigningPage && PadDevice.Active;
             _previousLcdButton.Visible = _previousFormButton.Enabled && OnSigningPage && PadDevice.Active;
-            if (Option.Accept == AcceptEnableLogic.SINGLE_AND_PREV_NEXT)
+            if (Option.Accept == AcceptEnableLogic.CURRENT)
             {
                 _acceptLcdButton.Visible = connected && OnSigningPage;
             }

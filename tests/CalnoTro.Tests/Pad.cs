@@ -1,0 +1,222 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CalnoTro;
+using Epic.ESignature.Interfaces;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CalnoTro.Tests
+{
+    /// <summary>
+    /// One pad on the stand-ins, with its own pen script, settings and registry values. Its
+    /// PadDevice runs in an AppDomain of its own, so that Option is read afresh and the form's
+    /// static state starts clean.
+    /// </summary>
+    internal sealed class Pad : IDisposable
+    {
+        public const string OptionKey = "HKEY_LOCAL_MACHINE\\SOFTWARE\\Topaz\\SigToolEHDPad\\Properties";
+        private const string FieldScriptLead = "wait 1500\n";
+
+        private static readonly Dictionary<string, string> s_defaultOptions = new Dictionary<string, string>
+        {
+            ["Accept"] = "CURRENT", ["AspectRatio"] = "4.72972972972973", ["Border"] = "10", ["Fingerprint"] = "0",
+            ["HideCapWin"] = "1", ["LCDOK"] = "1", ["LCDCLR"] = "1", ["LCDPREVNEXT"] = "1", ["LCDSigLine"] = "0",
+            ["LogEnabled"] = "0", ["PenWidth"] = "10", ["TabletComPort2"] = "0", ["TabletType2"] = "-1", ["TopWin"] = "0", ["Zoom"] = "0",
+        };
+
+        private readonly AppDomain _domain;
+        public readonly string Dir = Path.Combine(Path.GetTempPath(), "pad-" + Guid.NewGuid().ToString("N"));
+        public readonly PadHost Host;
+
+        /// <param name="script">pen script played once the port opens, after a lead for Activate</param>
+        public Pad(string script = null, string lcd = "320x240", bool unplugged = false, string fingerprintBmp = null,
+                   Dictionary<string, string> options = null)
+        {
+            Directory.CreateDirectory(Dir);
+            Environment.SetEnvironmentVariable("SIGPLUS_TRACE", TracePath);
+            Environment.SetEnvironmentVariable("SIGPLUS_LCD", lcd);
+            Environment.SetEnvironmentVariable("SIGPLUS_UNPLUGGED", unplugged ? "1" : null);
+            Environment.SetEnvironmentVariable("SIGIDP_BMP", fingerprintBmp);
+            Environment.SetEnvironmentVariable("SIGPLUS_SCRIPT", null);
+            if (script != null)
+            {
+                File.WriteAllText(Path.Combine(Dir, "pen.txt"), FieldScriptLead + script);
+                Environment.SetEnvironmentVariable("SIGPLUS_SCRIPT", Path.Combine(Dir, "pen.txt"));
+            }
+            var values = new Dictionary<string, string>(s_defaultOptions) { ["LogFilePath"] = Path.Combine(Dir, "log") };
+            foreach (var option in options ?? new Dictionary<string, string>())
+            {
+                values[option.Key] = option.Value;
+            }
+            foreach (var value in values)
+            {
+                Registry.SetValue(OptionKey, value.Key, value.Value, RegistryValueKind.String);
+            }
+            _domain = AppDomain.CreateDomain(Dir, null, AppDomain.CurrentDomain.SetupInformation);
+            Host = (PadHost)_domain.CreateInstanceAndUnwrap(typeof(PadHost).Assembly.FullName, typeof(PadHost).FullName);
+        }
+
+        public string TracePath => Path.Combine(Dir, "trace.txt");
+
+        public string[] Trace => File.Exists(TracePath) ? File.ReadAllLines(TracePath) : new string[0];
+
+        public void Dispose()
+        {
+            Host.Disconnect();
+            AppDomain.Unload(_domain);
+        }
+
+        /// <summary>
+        /// Connects and activates a field, and waits for its Activated.
+        /// </summary>
+        public static Pad Activated(string text = "Please sign", bool next = false, bool previous = false, string script = null,
+                                    string lcd = "320x240", string fingerprintBmp = null, Dictionary<string, string> options = null)
+        {
+            var pad = new Pad(script, lcd, false, fingerprintBmp, options);
+            pad.Host.Connect(false);
+            pad.Host.Activate(new SignatureFieldInfo(next, previous, 74, 350, text));
+            return pad;
+        }
+
+        public static Dictionary<string, string> Options(params string[] nameValues)
+        {
+            var options = new Dictionary<string, string>();
+            for (int i = 0; i < nameValues.Length; i += 2)
+            {
+                options[nameValues[i]] = nameValues[i + 1];
+            }
+            return options;
+        }
+
+        public static int InkPixels(string imageEncoding)
+        {
+            using (var bitmap = new Bitmap(new MemoryStream(Convert.FromBase64String(imageEncoding))))
+            {
+                int ink = 0;
+                for (int y = 0; y < bitmap.Height; y++)
+                {
+                    for (int x = 0; x < bitmap.Width; x++)
+                    {
+                        ink += bitmap.GetPixel(x, y).GetBrightness() < 0.5 ? 1 : 0;
+                    }
+                }
+                return ink;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The host's part, inside the pad's AppDomain: drives the PadDevice and records what it hands
+    /// over, one line each ("Status Connected", "Action Accept", "Signature").
+    /// </summary>
+    public sealed class PadHost : MarshalByRefObject
+    {
+        private readonly List<string> _received = new List<string>();
+        private PadDevice _device;
+
+        public SignatureData LastSignature { get; private set; }
+
+        public UserActionData LastAction { get; private set; }
+
+        public DeviceStatus LastStatus { get; private set; }
+
+        public string[] Received
+        {
+            get { lock (_received) { return _received.ToArray(); } }
+        }
+
+        public bool Active => _device.Active;
+
+        public ConnectionState ConnectionState => _device.ConnectionState;
+
+        public string PropRegKeyCurrentUser => _device.PropRegKeyCurrentUser;
+
+        public void Connect(bool alternate)
+        {
+            _device = alternate ? new PadDeviceAlt() : new PadDevice();
+            _device.NewDeviceStatus += (sender, status) => Record("Status " + status.ConnectionState +
+                (status.DeviceException == null ? "" : " " + status.DeviceException.ExceptionClass), () => LastStatus = status);
+            _device.NewUserAction += (sender, action) => Record("Action " + action.Action, () => LastAction = action);
+            _device.NewSignatureData += (sender, data) => Record("Signature", () => LastSignature = data);
+            _device.Connect();
+        }
+
+        public void Activate(SignatureFieldInfo field) => _device.Activate(field);
+
+        public void Deactivate() => _device.Deactivate();
+
+        public void Disconnect() => _device?.Disconnect();
+
+        /// <summary>
+        /// Waits until a line that starts with the given text has been received, the count-th
+        /// such line when count is given.
+        /// </summary>
+        public bool WaitFor(string line, int count = 1, int timeoutMs = 15000)
+        {
+            for (int waited = 0; waited < timeoutMs; waited += 50)
+            {
+                if (Received.Count(received => received.StartsWith(line)) >= count)
+                {
+                    return true;
+                }
+                Thread.Sleep(50);
+            }
+            return false;
+        }
+
+        public int Count(string line) => Received.Count(received => received.StartsWith(line));
+
+        /// <summary>
+        /// Clicks the form's button with the given text, on the form's thread.
+        /// </summary>
+        public void Click(string text) => OnForm(form => { form.Controls.OfType<Button>().First(button => button.Text == text).PerformClick(); return 0; });
+
+        public bool ButtonEnabled(string text) => OnForm(form => form.Controls.OfType<Button>().First(button => button.Text == text).Enabled);
+
+        public bool PictureShown => OnForm(form => form.Controls.OfType<PictureBox>().Single().Visible && form.Controls.OfType<PictureBox>().Single().Image != null);
+
+        public Rectangle Bounds
+        {
+            get => OnForm(form => form.Bounds);
+            set => OnForm(form => form.Bounds = value);
+        }
+
+        public Rectangle ButtonBounds(string text) => OnForm(form => form.Controls.OfType<Button>().First(button => button.Text == text).Bounds);
+
+        /// <summary>
+        /// Closes the capture window as a user does, and waits for the form's thread to end.
+        /// </summary>
+        public void CloseForm()
+        {
+            OnForm(form => { form.Close(); return 0; });
+            Thread formThread = (Thread)typeof(PadDevice).GetField("_formThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_device);
+            formThread.Join(10000);
+        }
+
+        public string ReadRegistry(string key, string name) => Registry.GetValue(key, name, null)?.ToString();
+
+        private T OnForm<T>(Func<Form, T> call)
+        {
+            object wrapper = typeof(PadDevice).GetField("_sigCaptureForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_device);
+            var form = (Form)wrapper.GetType().GetField("_sigCaptureForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wrapper);
+            return (T)form.Invoke(call, form);
+        }
+
+        private void Record(string line, Action keep)
+        {
+            lock (_received)
+            {
+                keep();
+                _received.Add(line);
+            }
+        }
+    }
+}
