@@ -2,7 +2,8 @@
 // had here. The hosting stand-in (AxHost.cs) creates it for AxSigPlus. Settings, read from the
 // environment when it is created:
 //   SIGPLUS_LCD       the screen as WIDTHxHEIGHT (default 320x240); 0 for a pad without a screen
-//   SIGPLUS_SCRIPT    a pen script, played on the form's thread once the port is first opened:
+//   SIGPLUS_SCRIPT    a pen script, played on the form's thread once the port is first open and
+//                     the file is there:
 //                     wait MS | down X Y | move X Y | up | tap N | unplug | plug  (# starts a comment)
 //   SIGPLUS_UNPLUGGED 1 starts the pad unplugged, so the port never answers
 //   SIGPLUS_TRACE     a file that gets a line for each port change, text, refresh, hot spot and
@@ -75,9 +76,8 @@ namespace SIGPLUSLib
                     _open = value == 1;
                     Trace("port {0}", _open ? "open" : "close");
                 }
-                if (_open && _script == null && !string.IsNullOrEmpty(_scriptPath))
+                if (_open && _player == null && _script == null && !string.IsNullOrEmpty(_scriptPath))
                 {
-                    _script = File.ReadAllLines(_scriptPath);
                     _player = new Timer { Interval = 1 };
                     _player.Tick += PlayScript;
                     _player.Start();
@@ -227,6 +227,13 @@ namespace SIGPLUSLib
         private void PlayScript(object sender, EventArgs e)
         {
             _player.Stop();
+            if (_script == null && !File.Exists(_scriptPath))
+            {
+                _player.Interval = 50;
+                _player.Start();
+                return;
+            }
+            _script = _script ?? File.ReadAllLines(_scriptPath);
             while (_scriptLine < _script.Length && _player != null)
             {
                 string[] words = _script[_scriptLine++].Split((char[])null, StringSplitOptions.RemoveEmptyEntries);

@@ -23,7 +23,6 @@ namespace CalnoTro.Tests
     internal sealed class Pad : IDisposable
     {
         public const string OptionKey = "HKEY_LOCAL_MACHINE\\SOFTWARE\\Topaz\\SigToolEHDPad\\Properties";
-        private const string FieldScriptLead = "wait 1500\n";
 
         private static readonly Dictionary<string, string> s_defaultOptions = new Dictionary<string, string>
         {
@@ -36,8 +35,7 @@ namespace CalnoTro.Tests
         public readonly string Dir = Path.Combine(Path.GetTempPath(), "pad-" + Guid.NewGuid().ToString("N"));
         public readonly PadHost Host;
 
-        /// <param name="script">pen script played once the port opens, after a lead for Activate</param>
-        public Pad(string script = null, string lcd = "320x240", bool unplugged = false, string fingerprintBmp = null,
+        public Pad(string lcd = "320x240", bool unplugged = false, string fingerprintBmp = null,
                    Dictionary<string, string> options = null)
         {
             Directory.CreateDirectory(Dir);
@@ -45,26 +43,34 @@ namespace CalnoTro.Tests
             Environment.SetEnvironmentVariable("SIGPLUS_LCD", lcd);
             Environment.SetEnvironmentVariable("SIGPLUS_UNPLUGGED", unplugged ? "1" : null);
             Environment.SetEnvironmentVariable("SIGIDP_BMP", fingerprintBmp);
-            Environment.SetEnvironmentVariable("SIGPLUS_SCRIPT", null);
-            if (script != null)
-            {
-                File.WriteAllText(Path.Combine(Dir, "pen.txt"), FieldScriptLead + script);
-                Environment.SetEnvironmentVariable("SIGPLUS_SCRIPT", Path.Combine(Dir, "pen.txt"));
-            }
+            Environment.SetEnvironmentVariable("SIGPLUS_SCRIPT", ScriptPath);
             var values = new Dictionary<string, string>(s_defaultOptions) { ["LogFilePath"] = Path.Combine(Dir, "log") };
             foreach (var option in options ?? new Dictionary<string, string>())
             {
                 values[option.Key] = option.Value;
             }
-            foreach (var value in values)
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(OptionKey.Substring(OptionKey.IndexOf('\\') + 1)))
             {
-                Registry.SetValue(OptionKey, value.Key, value.Value, RegistryValueKind.String);
+                foreach (var value in values)
+                {
+                    key.SetValue(value.Key, value.Value, RegistryValueKind.String);
+                }
+                key.Flush();
             }
-            _domain = AppDomain.CreateDomain(Dir, null, AppDomain.CurrentDomain.SetupInformation);
+            AppDomainSetup setup = AppDomain.CurrentDomain.SetupInformation;
+            setup.ShadowCopyFiles = "false";
+            _domain = AppDomain.CreateDomain(Dir, null, setup);
             Host = (PadHost)_domain.CreateInstanceAndUnwrap(typeof(PadHost).Assembly.FullName, typeof(PadHost).FullName);
         }
 
         public string TracePath => Path.Combine(Dir, "trace.txt");
+
+        public string ScriptPath => Path.Combine(Dir, "pen.txt");
+
+        /// <summary>
+        /// Plays a pen script on the pad from now on.
+        /// </summary>
+        public void Play(string script) => File.WriteAllText(ScriptPath, "wait 100\n" + script);
 
         public string[] Trace => File.Exists(TracePath) ? File.ReadAllLines(TracePath) : new string[0];
 
@@ -80,9 +86,13 @@ namespace CalnoTro.Tests
         public static Pad Activated(string text = "Please sign", bool next = false, bool previous = false, string script = null,
                                     string lcd = "320x240", string fingerprintBmp = null, Dictionary<string, string> options = null)
         {
-            var pad = new Pad(script, lcd, false, fingerprintBmp, options);
+            var pad = new Pad(lcd, false, fingerprintBmp, options);
             pad.Host.Connect(false);
             pad.Host.Activate(new SignatureFieldInfo(next, previous, 74, 350, text));
+            if (script != null)
+            {
+                pad.Play(script);
+            }
             return pad;
         }
 
