@@ -5,7 +5,8 @@
 //   SIGPLUS_SCRIPT    a pen script, played on the form's thread once the port is first open and
 //                     the file is there:
 //                     wait MS | down X Y | move X Y | up | tap N | unplug | plug  (# starts a comment)
-//   SIGPLUS_UNPLUGGED 1 starts the pad unplugged, so the port never answers
+//   SIGPLUS_UNPLUGGED 1 starts the pad unplugged, so the port never answers; a pad that was
+//                     unplugged while open answers again only once its port is reopened
 //   SIGPLUS_TRACE     a file that gets a line for each port change, text, refresh, hot spot and
 //                     pen event, so that a run can be checked afterwards
 // Coordinates are the screen's, and the logical tablet is the screen's size unless it is set.
@@ -34,6 +35,7 @@ namespace SIGPLUSLib
         private readonly Size _lcd;
         private bool _open;
         private bool _plugged = Environment.GetEnvironmentVariable("SIGPLUS_UNPLUGGED") != "1";
+        private bool _portLost;
         private Rectangle _sigWindow = new Rectangle(0, 0, short.MaxValue, short.MaxValue);
         private List<Point> _stroke;
         private Point? _touch;
@@ -74,7 +76,8 @@ namespace SIGPLUSLib
                 if (_open != (value == 1))
                 {
                     _open = value == 1;
-                    Trace("port {0}", _open ? "open" : "close");
+                    _portLost = false;
+                    Trace("port {0} type={1} com={2}", _open ? "open" : "close", TabletType, TabletComPort);
                 }
                 if (_open && _player == null && _script == null && !string.IsNullOrEmpty(_scriptPath))
                 {
@@ -85,7 +88,10 @@ namespace SIGPLUSLib
             }
         }
 
-        public bool TabletConnectQuery() => _open && _plugged;
+        /// <summary>
+        /// An unplugged pad stays lost after it is plugged again, until the port is reopened.
+        /// </summary>
+        public bool TabletConnectQuery() => _open && _plugged && !_portLost;
 
         public int GetLCDSize() => _lcd.Width | _lcd.Height << 16;
 
@@ -277,6 +283,7 @@ namespace SIGPLUSLib
             case "unplug":
             case "plug":
                 _plugged = words[0] == "plug";
+                _portLost |= _open;
                 Trace(words[0]);
                 break;
             default:

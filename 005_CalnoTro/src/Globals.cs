@@ -27,16 +27,21 @@ namespace CalnoTro
 			{
 				delimPos = spacePos;
 			}
-			// The word ends at whichever comes first, a space or a tab.
+			// The word ends at whichever comes first, a space, a tab or a line break.
 			int tabPos = text.IndexOf('\t');
 			if (tabPos != -1 && tabPos < delimPos) {
 				delimPos = tabPos;
 			}
+			int breakPos = text.IndexOf('\n');
+			if (breakPos != -1 && breakPos < delimPos) {
+				delimPos = breakPos;
+			}
 			string str = text.Substring(0, delimPos);
 
-			// Skips exactly one delimiter after the word; any further spaces are trimmed on the
-			// next call. For "ab  cd" this returns "ab" and leaves " cd".
-			text = delimPos < text.Length ? text.Substring(delimPos + 1) : "";
+			// Skips exactly one space or tab after the word, and leaves a line break for the
+			// caller; any further spaces are trimmed on the next call. For "ab  cd" this returns
+			// "ab" and leaves " cd", for "ab\ncd" it returns "ab" and leaves "\ncd".
+			text = delimPos < text.Length ? text.Substring(delimPos == breakPos ? delimPos : delimPos + 1) : "";
 			return str;
 		}
 	}

@@ -1173,7 +1173,7 @@ namespace CalnoTro
                     // onto the input and starts the next line. A single word wider than the box is
                     // still placed alone, because testLine is just that word when currentLine is
                     // empty.
-                    if (AxSigPlusEx.TextWidthOnLCD(testLine) > textBoxPixelWidth)
+                    if (currentLine.Length > 0 && AxSigPlusEx.TextWidthOnLCD(testLine) > textBoxPixelWidth)
                     {
                         txt = nextWord + " " + txt;
                         break;

@@ -13,7 +13,7 @@ namespace CalnoTro.Tests
                 pad.Host.Connect(false);
 
                 Assert.Equal(new[] { "Status Connecting", "Status Connected" }, pad.Host.Received);
-                Assert.Contains("port open", pad.Trace);
+                Assert.Contains(pad.Trace, line => line.StartsWith("port open"));
             }
         }
 

@@ -132,7 +132,14 @@ namespace CalnoTro.Tests
         private readonly List<string> _received = new List<string>();
         private PadDevice _device;
 
-        public SignatureData LastSignature { get; private set; }
+        private readonly List<SignatureData> _signatures = new List<SignatureData>();
+
+        public SignatureData LastSignature => Signatures.Last();
+
+        public SignatureData[] Signatures
+        {
+            get { lock (_received) { return _signatures.ToArray(); } }
+        }
 
         public UserActionData LastAction { get; private set; }
 
@@ -155,7 +162,7 @@ namespace CalnoTro.Tests
             _device.NewDeviceStatus += (sender, status) => Record("Status " + status.ConnectionState +
                 (status.DeviceException == null ? "" : " " + status.DeviceException.ExceptionClass), () => LastStatus = status);
             _device.NewUserAction += (sender, action) => Record("Action " + action.Action, () => LastAction = action);
-            _device.NewSignatureData += (sender, data) => Record("Signature", () => LastSignature = data);
+            _device.NewSignatureData += (sender, data) => Record("Signature", () => _signatures.Add(data));
             _device.Connect();
         }
 
