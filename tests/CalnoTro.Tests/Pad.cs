@@ -106,19 +106,28 @@ namespace CalnoTro.Tests
             return options;
         }
 
-        public static int InkPixels(string imageEncoding)
+        public static int InkPixels(string imageEncoding) => Ink(imageEncoding, out Rectangle _);
+
+        /// <summary>
+        /// Counts the image's dark pixels and gives the box around them.
+        /// </summary>
+        public static int Ink(string imageEncoding, out Rectangle bounds)
         {
             using (var bitmap = new Bitmap(new MemoryStream(Convert.FromBase64String(imageEncoding))))
             {
-                int ink = 0;
+                var dark = new List<Point>();
                 for (int y = 0; y < bitmap.Height; y++)
                 {
                     for (int x = 0; x < bitmap.Width; x++)
                     {
-                        ink += bitmap.GetPixel(x, y).GetBrightness() < 0.5 ? 1 : 0;
+                        if (bitmap.GetPixel(x, y).GetBrightness() < 0.5)
+                        {
+                            dark.Add(new Point(x, y));
+                        }
                     }
                 }
-                return ink;
+                bounds = dark.Count == 0 ? Rectangle.Empty : Rectangle.FromLTRB(dark.Min(p => p.X), dark.Min(p => p.Y), dark.Max(p => p.X) + 1, dark.Max(p => p.Y) + 1);
+                return dark.Count;
             }
         }
     }
@@ -218,7 +227,17 @@ namespace CalnoTro.Tests
             formThread.Join(10000);
         }
 
-        public string ReadRegistry(string key, string name) => Registry.GetValue(key, name, null)?.ToString();
+        /// <summary>
+        /// A value the form saved under PropRegKeyCurrentUser, written out for the next AppDomain.
+        /// </summary>
+        public string SavedWindowValue(string name)
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(PropRegKeyCurrentUser.Substring(PropRegKeyCurrentUser.IndexOf('\\') + 1), true))
+            {
+                key.Flush();
+                return key.GetValue(name)?.ToString();
+            }
+        }
 
         private T OnForm<T>(Func<Form, T> call)
         {
