@@ -21,7 +21,6 @@ namespace AxSIGPLUSLib
         private static readonly Action<Control, bool> s_setVisibleCore = ControlMethod<Action<Control, bool>>("SetVisibleCore", typeof(bool));
 
         private readonly object _ocx;
-        private State _ocxState;
 
         protected AxHost(string clsid) : base(clsid)
         {
@@ -29,12 +28,6 @@ namespace AxSIGPLUSLib
             _ocx = Activator.CreateInstance(typeof(AxHost).Assembly.GetTypes().First(t => t.IsClass && t.GUID == classId));
             AttachInterfaces();
             CreateSink();
-        }
-
-        public new State OcxState
-        {
-            get => _ocxState;
-            set => _ocxState = value;
         }
 
         public new void CreateControl()
