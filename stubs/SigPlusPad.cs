@@ -24,7 +24,6 @@ using System.Windows.Forms;
 namespace SIGPLUSLib
 {
     [Guid("69a40da3-4d42-11d0-86b0-0000c025864a")]
-    [ClassInterface(ClassInterfaceType.None)]
     public class SigPlusPad : _DSigPlus
     {
         private readonly List<_DSigPlusEvents> _sinks = new List<_DSigPlusEvents>();
@@ -222,10 +221,6 @@ namespace SIGPLUSLib
 
         public object GetBitmapBufferBytes() => _bitmapBuffer;
 
-        public int BitMapBufferSize() => _bitmapBuffer?.Length ?? 0;
-
-        public short BitMapBufferByte(int byteIndex) => _bitmapBuffer[byteIndex];
-
         public void BitMapBufferClose() => _bitmapBuffer = null;
 
         public string GetSigPlusVersionString() => "stand-in 1.0";
@@ -407,6 +402,8 @@ namespace SIGPLUSLib
         public void SetLCDType(short newValue) { }
         public void SetSpecialCloseDelay(int newValue) { }
         public void AboutBox() { }
+        public int BitMapBufferSize() => default;
+        public short BitMapBufferByte(int byteIndex) => default;
         public bool LCDWriteBitmap(short dest, short mode, short xPos, short yPos, short xSize, short ySize, int bitmapHandle) => default;
         public void SetGreyScaleParams(int velocity0, int velocityRange, int greyOffset, int greyGain) { }
         public bool SetBackground(string imageFileName, short fitToWindow) => default;
