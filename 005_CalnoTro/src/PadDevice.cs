@@ -20,7 +20,6 @@ namespace CalnoTro
         private AxSigPlusExWrapper _axSigPlusEx;
         private Thread _formThread;
         private SignatureFieldInfo _field = new SignatureFieldInfo(null);
-        private ConnectionState _connectionState = ConnectionState.NotConnected;
 
         public event EventHandler<SignatureData> NewSignatureData;
 
@@ -32,7 +31,7 @@ namespace CalnoTro
 
         public bool Active { get; private set; }
 
-        public ConnectionState ConnectionState => _connectionState;
+        public ConnectionState ConnectionState { get; private set; } = ConnectionState.NotConnected;
 
         public bool NextEnabled => _field.NextEnabled;
 
@@ -131,11 +130,7 @@ namespace CalnoTro
 
         public void Disconnect()
         {
-            if (_formThread == null)
-            {
-                return;
-            }
-            if (_formThread.IsAlive)
+            if (_formThread?.IsAlive == true)
             {
                 SetConnectionState(ConnectionState.Disconnecting);
                 DisconnectPad(connectFailed: false);
@@ -193,9 +188,9 @@ namespace CalnoTro
 
         private void SetConnectionState(ConnectionState connectionState)
         {
-            if (_connectionState != connectionState)
+            if (ConnectionState != connectionState)
             {
-                _connectionState = connectionState;
+                ConnectionState = connectionState;
                 NewDeviceStatus?.Invoke(this, new DeviceStatus(connectionState));
             }
         }
