@@ -19,6 +19,7 @@ namespace CalnoTro
         private SigCaptureFormWrapper _sigCaptureForm;
         private AxSigPlusExWrapper _axSigPlusEx;
         private Thread _formThread;
+        private volatile bool _formClosing;
         private SignatureFieldInfo _field = new SignatureFieldInfo(null);
 
         public event EventHandler<SignatureData> NewSignatureData;
@@ -52,6 +53,7 @@ namespace CalnoTro
                 Log.Init(Option.LogFilePath, GetType().Name);
                 Log.Enabled = true;
             }
+            _formClosing = false;
             using (var connected = new ManualResetEvent(false))
             {
                 _formThread = new Thread(() => RunForm(connected)) { IsBackground = true, Name = GetType().Name };
@@ -64,6 +66,9 @@ namespace CalnoTro
         private void RunForm(ManualResetEvent connected)
         {
             var form = new SigCaptureForm(this, new Fingerprint(), out AxSigPlusEx axSigPlusEx);
+            // Set before the form's closing disconnects the pad, so that a host answering that
+            // NotConnected no longer calls into the closing form.
+            form.FormClosing += (sender, e) => _formClosing = true;
             form.FormClosed += (sender, e) => Application.ExitThread();
             if (!form.HideFormOnStartup)
             {
@@ -126,17 +131,23 @@ namespace CalnoTro
             SendUserAction(UserAction.Activated);
         }
 
-        public void Deactivate() => DeactivatePad(false);
+        public void Deactivate()
+        {
+            if (!_formClosing)
+            {
+                DeactivatePad(false);
+            }
+        }
 
         public void Disconnect()
         {
-            if (_formThread?.IsAlive == true)
+            if (_formThread?.IsAlive == true && !_formClosing)
             {
                 SetConnectionState(ConnectionState.Disconnecting);
                 DisconnectPad(connectFailed: false);
                 _sigCaptureForm.Close();
-                _formThread.Join();
             }
+            _formThread?.Join();
             _formThread = null;
         }
 

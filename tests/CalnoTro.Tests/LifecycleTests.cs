@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using Epic.ESignature.Interfaces;
 using Xunit;
 
@@ -47,6 +48,9 @@ namespace CalnoTro.Tests
             {
                 pad.Host.CloseForm();
 
+                // The host deactivates and disconnects as soon as NotConnected arrives.
+                Assert.True(pad.Host.WaitFor("Status NotConnected"));
+                Assert.True(Task.Run(() => { pad.Host.Deactivate(); pad.Host.Disconnect(); }).Wait(10000));
                 Assert.Equal("Status NotConnected", pad.Host.Received.Last());
                 Assert.False(pad.Host.Active);
                 Assert.Equal("refresh mode=0 rect=0,0,320,240", pad.Trace.Last(line => line.StartsWith("refresh")));

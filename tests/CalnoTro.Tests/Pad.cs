@@ -218,14 +218,9 @@ namespace CalnoTro.Tests
         public Rectangle ButtonBounds(string text) => OnForm(form => form.Controls.OfType<Button>().First(button => button.Text == text).Bounds);
 
         /// <summary>
-        /// Closes the capture window as a user does, and waits for the form's thread to end.
+        /// Closes the capture window as a user does, without waiting for it to close.
         /// </summary>
-        public void CloseForm()
-        {
-            OnForm(form => { form.Close(); return 0; });
-            Thread formThread = (Thread)typeof(PadDevice).GetField("_formThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(_device);
-            formThread.Join(10000);
-        }
+        public void CloseForm() => OnForm(form => form.BeginInvoke((MethodInvoker)form.Close));
 
         /// <summary>
         /// A value the form saved under PropRegKeyCurrentUser, written out for the next AppDomain.
