@@ -1,7 +1,7 @@
 // Stand-in for the signature pad and its ActiveX control (class id 69a40da3-...), which can't be
 // had here. The hosting stand-in (AxHost.cs) creates it for AxSigPlus. Settings, read from the
 // environment when it is created:
-//   SIGPLUS_LCD       the screen as WIDTHxHEIGHT (default 320x240); 0 for a pad without a screen
+//   SIGPLUS_LCD       the screen as WIDTHxHEIGHT (default 320x240)
 //   SIGPLUS_SCRIPT    a pen script, played on the form's thread once the port is first open and
 //                     the file is there:
 //                     wait MS | down X Y | move X Y | up | tap N | unplug | plug  (# starts a comment)
@@ -47,9 +47,9 @@ namespace SIGPLUSLib
         public SigPlusPad()
         {
             string[] lcd = (Environment.GetEnvironmentVariable("SIGPLUS_LCD") ?? "320x240").Split('x');
-            _lcd = lcd.Length == 2 ? new Size(int.Parse(lcd[0]), int.Parse(lcd[1])) : Size.Empty;
-            TabletLogicalXSize = (short)(_lcd.Width > 0 ? _lcd.Width : 640);
-            TabletLogicalYSize = (short)(_lcd.Height > 0 ? _lcd.Height : 480);
+            _lcd = new Size(int.Parse(lcd[0]), int.Parse(lcd[1]));
+            TabletLogicalXSize = (short)_lcd.Width;
+            TabletLogicalYSize = (short)_lcd.Height;
         }
 
         internal void Advise(_DSigPlusEvents sink) => _sinks.Add(sink);

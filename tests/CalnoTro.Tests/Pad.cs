@@ -10,11 +10,108 @@ using CalnoTro;
 using Epic.ESignature.Interfaces;
 using Microsoft.Win32;
 using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestFramework("CalnoTro.Tests.RegistryKeepingFramework", "CalnoTro.Tests")]
 
 namespace CalnoTro.Tests
 {
+    /// <summary>
+    /// Runs the tests as xunit does, and when they end, before the run is reported finished, puts
+    /// the registry trees that the device and the tests write back as they were before: keys and
+    /// values that were not there are removed.
+    /// </summary>
+    public sealed class RegistryKeepingFramework : XunitTestFramework
+    {
+        public RegistryKeepingFramework(IMessageSink messageSink) : base(messageSink)
+        {
+        }
+
+        protected override ITestFrameworkExecutor CreateExecutor(AssemblyName assemblyName) =>
+            new Executor(assemblyName, SourceInformationProvider, DiagnosticMessageSink);
+
+        private sealed class Executor : XunitTestFrameworkExecutor
+        {
+            public Executor(AssemblyName assemblyName, ISourceInformationProvider sourceInformationProvider, IMessageSink diagnosticMessageSink)
+                : base(assemblyName, sourceInformationProvider, diagnosticMessageSink)
+            {
+            }
+
+            protected override void RunTestCases(IEnumerable<IXunitTestCase> testCases, IMessageSink executionMessageSink, ITestFrameworkExecutionOptions executionOptions) =>
+                base.RunTestCases(testCases, new SavedTrees(executionMessageSink), executionOptions);
+        }
+    }
+
+    internal sealed class SavedTrees : LongLivedMarshalByRefObject, IMessageSink
+    {
+        private static readonly (RegistryKey Hive, string Path)[] s_trees =
+        {
+            (Registry.LocalMachine, "SOFTWARE\\Topaz"), (Registry.CurrentUser, "SOFTWARE\\Topaz"), (Registry.CurrentUser, "SOFTWARE\\CalnoTroTests"),
+        };
+
+        private readonly List<(RegistryKey Hive, string Path, string[] Names, object[] Values, RegistryValueKind[] Kinds)> _keys =
+            new List<(RegistryKey, string, string[], object[], RegistryValueKind[])>();
+
+        private readonly IMessageSink _sink;
+
+        public SavedTrees(IMessageSink sink)
+        {
+            _sink = sink;
+            foreach (var tree in s_trees)
+            {
+                Save(tree.Hive, tree.Path);
+            }
+        }
+
+        private void Save(RegistryKey hive, string path)
+        {
+            using (RegistryKey key = hive.OpenSubKey(path))
+            {
+                if (key == null)
+                {
+                    return;
+                }
+                string[] names = key.GetValueNames();
+                _keys.Add((hive, path, names, names.Select(name => key.GetValue(name, null, RegistryValueOptions.DoNotExpandEnvironmentNames)).ToArray(),
+                    names.Select(key.GetValueKind).ToArray()));
+                foreach (string child in key.GetSubKeyNames())
+                {
+                    Save(hive, path + "\\" + child);
+                }
+            }
+        }
+
+        public bool OnMessage(IMessageSinkMessage message)
+        {
+            if (message is ITestAssemblyFinished)
+            {
+                Restore();
+            }
+            return _sink.OnMessage(message);
+        }
+
+        private void Restore()
+        {
+            foreach (var tree in s_trees)
+            {
+                tree.Hive.DeleteSubKeyTree(tree.Path, false);
+            }
+            foreach (var saved in _keys)
+            {
+                using (RegistryKey key = saved.Hive.CreateSubKey(saved.Path))
+                {
+                    for (int i = 0; i < saved.Names.Length; i++)
+                    {
+                        key.SetValue(saved.Names[i], saved.Values[i], saved.Kinds[i]);
+                    }
+                    key.Flush();
+                }
+            }
+        }
+    }
+
     /// <summary>
     /// One pad on the stand-ins, with its own pen script, settings and registry values. Its
     /// PadDevice runs in an AppDomain of its own, so that Option is read afresh and the form's
