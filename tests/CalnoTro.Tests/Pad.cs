@@ -51,8 +51,8 @@ namespace CalnoTro.Tests
             (Registry.LocalMachine, "SOFTWARE\\Topaz"), (Registry.CurrentUser, "SOFTWARE\\Topaz"), (Registry.CurrentUser, "SOFTWARE\\CalnoTroTests"),
         };
 
-        private readonly List<(RegistryKey Hive, string Path, string[] Names, object[] Values, RegistryValueKind[] Kinds)> _keys =
-            new List<(RegistryKey, string, string[], object[], RegistryValueKind[])>();
+        private readonly List<(RegistryKey Hive, string Path, (string Name, object Value, RegistryValueKind Kind)[] Values)> _keys =
+            new List<(RegistryKey, string, (string, object, RegistryValueKind)[])>();
 
         private readonly IMessageSink _sink;
 
@@ -73,9 +73,8 @@ namespace CalnoTro.Tests
                 {
                     return;
                 }
-                string[] names = key.GetValueNames();
-                _keys.Add((hive, path, names, names.Select(name => key.GetValue(name, null, RegistryValueOptions.DoNotExpandEnvironmentNames)).ToArray(),
-                    names.Select(key.GetValueKind).ToArray()));
+                _keys.Add((hive, path, key.GetValueNames().Select(name =>
+                    (name, key.GetValue(name, null, RegistryValueOptions.DoNotExpandEnvironmentNames), key.GetValueKind(name))).ToArray()));
                 foreach (string child in key.GetSubKeyNames())
                 {
                     Save(hive, path + "\\" + child);
@@ -102,9 +101,9 @@ namespace CalnoTro.Tests
             {
                 using (RegistryKey key = saved.Hive.CreateSubKey(saved.Path))
                 {
-                    for (int i = 0; i < saved.Names.Length; i++)
+                    foreach (var value in saved.Values)
                     {
-                        key.SetValue(saved.Names[i], saved.Values[i], saved.Kinds[i]);
+                        key.SetValue(value.Name, value.Value, value.Kind);
                     }
                     key.Flush();
                 }
