@@ -285,7 +285,7 @@ namespace CalnoTro.Tests
         {
             for (int waited = 0; waited < timeoutMs; waited += 50)
             {
-                if (Received.Count(received => received.StartsWith(line)) >= count)
+                if (Count(line) >= count)
                 {
                     return true;
                 }
@@ -299,9 +299,9 @@ namespace CalnoTro.Tests
         /// <summary>
         /// Clicks the form's button with the given text, on the form's thread.
         /// </summary>
-        public void Click(string text) => OnForm(form => { form.Controls.OfType<Button>().First(button => button.Text == text).PerformClick(); return 0; });
+        public void Click(string text) => OnButton(text, button => { button.PerformClick(); return 0; });
 
-        public bool ButtonEnabled(string text) => OnForm(form => form.Controls.OfType<Button>().First(button => button.Text == text).Enabled);
+        public bool ButtonEnabled(string text) => OnButton(text, button => button.Enabled);
 
         public bool PictureShown => OnForm(form => form.Controls.OfType<PictureBox>().Single().Visible && form.Controls.OfType<PictureBox>().Single().Image != null);
 
@@ -311,7 +311,7 @@ namespace CalnoTro.Tests
             set => OnForm(form => form.Bounds = value);
         }
 
-        public Rectangle ButtonBounds(string text) => OnForm(form => form.Controls.OfType<Button>().First(button => button.Text == text).Bounds);
+        public Rectangle ButtonBounds(string text) => OnButton(text, button => button.Bounds);
 
         /// <summary>
         /// Closes the capture window as a user does, without waiting for it to close.
@@ -336,6 +336,9 @@ namespace CalnoTro.Tests
             var form = (Form)wrapper.GetType().GetField("_sigCaptureForm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wrapper);
             return (T)form.Invoke(call, form);
         }
+
+        private T OnButton<T>(string text, Func<Button, T> call) =>
+            OnForm(form => call(form.Controls.OfType<Button>().First(button => button.Text == text)));
 
         private void Record(string line, Action keep)
         {
