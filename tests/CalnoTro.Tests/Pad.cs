@@ -165,10 +165,31 @@ namespace CalnoTro.Tests
 
         /// <summary>
         /// Plays a pen script on the pad from now on.
+        /// The script is moved into place whole, so the pad never reads it half written.
         /// </summary>
-        public void Play(string script) => File.WriteAllText(ScriptPath, "wait 100\n" + script);
+        public void Play(string script)
+        {
+            File.WriteAllText(ScriptPath + ".part", "wait 100\n" + script);
+            File.Move(ScriptPath + ".part", ScriptPath);
+        }
 
-        public string[] Trace => File.Exists(TracePath) ? File.ReadAllLines(TracePath) : new string[0];
+        /// <summary>
+        /// Reads the pad's trace while leaving the pad free to append to it.
+        /// </summary>
+        public string[] Trace
+        {
+            get
+            {
+                if (!File.Exists(TracePath))
+                {
+                    return new string[0];
+                }
+                using (var stream = new FileStream(TracePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                {
+                    return new StreamReader(stream).ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                }
+            }
+        }
 
         public void Dispose()
         {
