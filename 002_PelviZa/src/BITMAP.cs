@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Runtime.InteropServices;
 
 // see http://en.wikipedia.org/wiki/BMP_file_format for a very accurate description of the BMP file format.
@@ -34,6 +35,7 @@ namespace PelviZa
         private Int32 _clrUsed;
         private Int32 _clrUsedImportant;
         private Int32[] _palette;
+        private Byte[] _headerExtra;
         private Byte[,] _pixels;
         #endregion
 
@@ -244,6 +246,11 @@ namespace PelviZa
             _yPelsPerMeter = GetInt32(i_ArrayOfBytes, 42);
             _clrUsed = GetInt32(i_ArrayOfBytes, 46);
             _clrUsedImportant = GetInt32(i_ArrayOfBytes, 50);
+            // a zero colour count with 8 or fewer bits per pixel means the full palette
+            if (_clrUsed == 0 && _bitsPerPixel <= 8)
+                _clrUsed = 1 << _bitsPerPixel;
+            // header fields past the 40 bytes read above, such as colour masks, are kept as they are
+            _headerExtra = i_ArrayOfBytes.Skip(54).Take(_bmpHeaderSize - 40).ToArray();
 
             if (_clrUsed != 0)
             {
@@ -289,6 +296,7 @@ namespace PelviZa
             PutInt32(ArrayOfBytes, 42, _yPelsPerMeter);
             PutInt32(ArrayOfBytes, 46, _clrUsed);
             PutInt32(ArrayOfBytes, 50, _clrUsedImportant);
+            Buffer.BlockCopy(_headerExtra, 0, ArrayOfBytes, 54, _headerExtra.Length);
             if (_clrUsed != 0)
             {
                 Buffer.BlockCopy( _palette, 0 , ArrayOfBytes,

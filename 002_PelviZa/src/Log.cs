@@ -96,26 +96,32 @@ namespace PelviZa
         public static void Msg(FileLine i_FileLine, string format  , params object[] parms)
         {
             if (!Enabled) return; 
-            var nowString = DateTime.Now.ToString("yy-MM-dd HH:mm:ss");
-            Int64 nowInMSecs = DateTime.Now.Ticks / 10000;
-            Int64 lastInMSecs = nowInMSecs - s_LastNowInMSecs;
-            if (s_AppStartTime == 0)
-            {
-                s_AppStartTime = nowInMSecs;
-                File.AppendAllText(s_LogFileName, "===========================Filename:Line ==Date== ==Time== "+
-                                                           "ElapsedSecs  DeltaT ====Message====" + "\n" );
-            }
-            if (s_LastNowInMSecs == 0)   lastInMSecs = 0;
-            s_LastNowInMSecs = nowInMSecs;
-            nowInMSecs = nowInMSecs - s_AppStartTime;
-
-
-            var logString = string.Format(format, parms);
-            // I find that it is useful just to note the elapsed time because I can get the diffs afterwards between events.
-            logString = string.Format("{0, 40} {1} {2,11:F3} {3,7:F3} {4}" + "\n", i_FileLine, nowString, nowInMSecs / 1000.0, lastInMSecs / 1000.0, logString);
             s_LogSemiphore.WaitOne();
-            File.AppendAllText(s_LogFileName, logString);
-            s_LogSemiphore.Set();
+            try
+            {
+                var nowString = DateTime.Now.ToString("yy-MM-dd HH:mm:ss");
+                Int64 nowInMSecs = DateTime.Now.Ticks / 10000;
+                Int64 lastInMSecs = nowInMSecs - s_LastNowInMSecs;
+                if (s_AppStartTime == 0)
+                {
+                    s_AppStartTime = nowInMSecs;
+                    File.AppendAllText(s_LogFileName, "===========================Filename:Line ==Date== ==Time== "+
+                                                               "ElapsedSecs  DeltaT ====Message====" + "\n" );
+                }
+                if (s_LastNowInMSecs == 0)   lastInMSecs = 0;
+                s_LastNowInMSecs = nowInMSecs;
+                nowInMSecs = nowInMSecs - s_AppStartTime;
+
+
+                var logString = string.Format(format, parms);
+                // I find that it is useful just to note the elapsed time because I can get the diffs afterwards between events.
+                logString = string.Format("{0, 40} {1} {2,11:F3} {3,7:F3} {4}" + "\n", i_FileLine, nowString, nowInMSecs / 1000.0, lastInMSecs / 1000.0, logString);
+                File.AppendAllText(s_LogFileName, logString);
+            }
+            finally
+            {
+                s_LogSemiphore.Set();
+            }
         }
         readonly static EventWaitHandle s_LogSemiphore = new AutoResetEvent(true);
 

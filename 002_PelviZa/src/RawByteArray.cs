@@ -27,7 +27,7 @@ namespace PelviZa
             int rawsize = Marshal.SizeOf(obj);
             byte[] rawdatas = new byte[rawsize];
             IntPtr handle = Marshal.AllocHGlobal(rawsize);
-            Marshal.StructureToPtr(obj, handle, true);
+            Marshal.StructureToPtr(obj, handle, false);
             Marshal.Copy(handle, rawdatas, 0, rawsize);
             Marshal.FreeHGlobal(handle);
             return rawdatas;
@@ -38,11 +38,18 @@ namespace PelviZa
         {
             int size = Marshal.SizeOf(structType);
             IntPtr handle = Marshal.AllocHGlobal(size);
-            Marshal.Copy(byteArray, 0, handle, size);
-            object structObject = Marshal.PtrToStructure(
+            object structObject;
+            try
+            {
+                Marshal.Copy(byteArray, 0, handle, size);
+                structObject = Marshal.PtrToStructure(
                                           handle,
                                           structType);
-            Marshal.FreeHGlobal(handle);
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(handle);
+            }
 
             return structObject;
         }
@@ -117,12 +124,14 @@ namespace PelviZa
             }
             catch (NullReferenceException)
             {
-                Microsoft.Win32.Registry.SetValue(
+                if (IsAdministrator())
+                    Microsoft.Win32.Registry.SetValue(
                             RegKey, name, val.ToString(), Microsoft.Win32.RegistryValueKind.String);
             }
             catch (ArgumentNullException)
             {
-                Microsoft.Win32.Registry.SetValue(
+                if (IsAdministrator())
+                    Microsoft.Win32.Registry.SetValue(
                             RegKey, name, val.ToString(), Microsoft.Win32.RegistryValueKind.String);
             }
 
@@ -137,7 +146,8 @@ namespace PelviZa
             }
             catch (NullReferenceException)
             {
-                Microsoft.Win32.Registry.SetValue(
+                if (IsAdministrator())
+                    Microsoft.Win32.Registry.SetValue(
                             RegKey, name, val, Microsoft.Win32.RegistryValueKind.DWord);
             }
 
@@ -156,7 +166,8 @@ namespace PelviZa
             }
             catch (NullReferenceException)
             {
-                Microsoft.Win32.Registry.SetValue(
+                if (IsAdministrator())
+                    Microsoft.Win32.Registry.SetValue(
                       RegKey, name, val, Microsoft.Win32.RegistryValueKind.DWord);
             }
 
@@ -176,7 +187,8 @@ namespace PelviZa
             }
             catch (NullReferenceException)
             {
-                Microsoft.Win32.Registry.SetValue(
+                if (IsAdministrator())
+                    Microsoft.Win32.Registry.SetValue(
                       RegKey, name, val, Microsoft.Win32.RegistryValueKind.DWord);
             }
 
@@ -194,7 +206,8 @@ namespace PelviZa
             }
             catch (NullReferenceException)
             {
-                Microsoft.Win32.Registry.SetValue(
+                if (IsAdministrator())
+                    Microsoft.Win32.Registry.SetValue(
                       RegKey, name, val, Microsoft.Win32.RegistryValueKind.DWord);
             }
 
@@ -213,7 +226,8 @@ namespace PelviZa
             }
             catch (NullReferenceException)
             {
-                Microsoft.Win32.Registry.SetValue(
+                if (IsAdministrator())
+                    Microsoft.Win32.Registry.SetValue(
                       RegKey, name, val, Microsoft.Win32.RegistryValueKind.String);
             }
 
@@ -251,7 +265,8 @@ namespace PelviZa
             }
             catch (NullReferenceException)
             {
-                Microsoft.Win32.Registry.SetValue(
+                if (IsAdministrator())
+                    Microsoft.Win32.Registry.SetValue(
                       RegKey, name, val.ToString(), Microsoft.Win32.RegistryValueKind.String);
             }
 
@@ -270,7 +285,8 @@ namespace PelviZa
             }
             catch (NullReferenceException)
             {
-                Microsoft.Win32.Registry.SetValue(
+                if (IsAdministrator())
+                    Microsoft.Win32.Registry.SetValue(
                       RegKey, name, val.ToString(), Microsoft.Win32.RegistryValueKind.String);
             }
             return val;
@@ -287,7 +303,8 @@ namespace PelviZa
             }
             catch (NullReferenceException)
             {
-                Microsoft.Win32.Registry.SetValue(
+                if (IsAdministrator())
+                    Microsoft.Win32.Registry.SetValue(
                       RegKey, name, val, Microsoft.Win32.RegistryValueKind.String);
             }
             return val;

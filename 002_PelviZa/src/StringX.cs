@@ -10,7 +10,7 @@ namespace PelviZa
     {
         public static string CheckAndAppendTrailingSlash(string i_FilePath)
         {
-            string trailingSlash = i_FilePath.Substring(i_FilePath.Length - 1);
+            string trailingSlash = i_FilePath.Length == 0 ? "" : i_FilePath.Substring(i_FilePath.Length - 1);
             if ((trailingSlash != @"/") && (trailingSlash != @"\"))
             {
                 return i_FilePath + @"\";

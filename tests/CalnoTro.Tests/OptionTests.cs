@@ -1,6 +1,8 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
+using PelviZa;
 using Xunit;
 
 namespace CalnoTro.Tests
@@ -68,6 +70,16 @@ namespace CalnoTro.Tests
             Assert.Contains(log, line => line.EndsWith(" >>LCDRefresh(Mode=Clear  Win={X=0,Y=0,Width=320,Height=240}"));
             Assert.DoesNotContain(log, line => line.Contains("{0}"));
             Assert.StartsWith(new string(' ', 40) + " ", log.Last());
+
+            Log.Init(logDir, "Locked");
+            Log.Enabled = true;
+            Log.Msg("first");
+            using (new FileStream(Directory.GetFiles(logDir, "Locked*.log").Single(), FileMode.Open, FileAccess.Read, FileShare.None))
+            {
+                Assert.Throws<IOException>(() => Log.Msg("refused"));
+            }
+            Assert.True(Task.Run(() => Log.Msg("next")).Wait(5000));
+            Log.Enabled = false;
         }
 
         [Fact]

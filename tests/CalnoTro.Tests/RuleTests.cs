@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using AxSIGPLUSLib;
 using Microsoft.Win32;
 using PelviZa;
@@ -107,6 +108,11 @@ namespace CalnoTro.Tests
             Assert.Equal(256, bitmap.ClrUsed);
             Assert.Equal(54 + 256 * 4 + 4 * 2, bitmap.FileSize);
             Assert.Equal(bitmap.FileSize, bitmap.SaveToByteArray().Length);
+            byte[] grey = bitmap.SaveToByteArray();
+            Array.Clear(grey, 46, 4);
+            var fullPalette = new BITMAP();
+            fullPalette.LoadFromByteArray(grey);
+            Assert.Equal(bitmap.Histogram(), fullPalette.Histogram());
 
             bitmap.AddFrame(255, 2, 1);
             Assert.Equal(7, bitmap.Width);
@@ -116,6 +122,33 @@ namespace CalnoTro.Tests
             var reloaded = new BITMAP();
             reloaded.LoadFromByteArray(bitmap.SaveToByteArray());
             Assert.Equal(7, reloaded.Width);
+
+            byte[] v4 = bmp.Take(54).Concat(Enumerable.Range(1, 68).Select(i => (byte)i)).Concat(bmp.Skip(54)).ToArray();
+            BitConverter.GetBytes(v4.Length).CopyTo(v4, 2);
+            BitConverter.GetBytes(122).CopyTo(v4, 10);
+            BitConverter.GetBytes(108).CopyTo(v4, 14);
+            var masked = new BITMAP();
+            masked.LoadFromByteArray(v4);
+            Assert.Equal(v4, masked.SaveToByteArray());
+        }
+
+        [StructLayout(LayoutKind.Sequential)]
+        private struct Named
+        {
+            public string Name;
+            public int Value;
+        }
+
+        [Fact]
+        public void RawByteArrayCarriesAStructureWithAStringThereAndBack()
+        {
+            // Each round takes fresh unmanaged memory, which may still hold an earlier round's bytes.
+            for (int i = 0; i < 100; i++)
+            {
+                var named = (Named)RawByteArray.ToStruct(RawByteArray.FromStruct(new Named { Name = "n" + i, Value = i }), typeof(Named));
+                Assert.Equal("n" + i, named.Name);
+                Assert.Equal(i, named.Value);
+            }
         }
 
         [Fact]
