@@ -1,5 +1,7 @@
 using AxSIGPLUSLib;
+using System;
 using System.Drawing;
+using System.Runtime.InteropServices;
 using PelviZa;
 
 namespace CalnoTro
@@ -7,8 +9,8 @@ namespace CalnoTro
     public class AxSigPlusEx : AxSigPlus
     {
         /// <summary>
-        /// True only after a full-screen Clear refresh; reset by ink in Ink capture mode, by string
-        /// writes to the LCD, and by non-Clear refreshes.
+        /// True only after a full-screen Clear refresh; reset by ink in Ink capture mode, by string,
+        /// bitmap and file writes to the LCD, and by non-Clear refreshes.
         /// </summary>
         private bool _lcdClear;
 
@@ -173,15 +175,29 @@ namespace CalnoTro
 
         public bool LCDWriteBitmap(MemDest memDest, WriteMode writeMode, Rectangle win, Bitmap bitmap)
         {
+            IntPtr hBitmap = bitmap.GetHbitmap();
             bool ok = LCDWriteBitmap((short)memDest, (short)writeMode,
-                        (short)win.X, (short)win.Y, (short)win.Width, (short)win.Height, bitmap.GetHbitmap().ToInt32());
+                        (short)win.X, (short)win.Y, (short)win.Width, (short)win.Height, hBitmap.ToInt32());
+            // The handle stays the caller's, so it is deleted once the control has drawn it.
+            DeleteObject(hBitmap);
+            if (memDest == MemDest.Foreground)
+            {
+                _lcdClear = false;
+            }
             return (ok);
         }
+
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
 
         public bool LCDWriteFile(MemDest memDest, WriteMode writeMode, Rectangle win, ImageFileFormatEnum format, string filePath)
         {
             bool ok = LCDWriteFile((short)memDest, (short)writeMode,
                          (short)win.X, (short)win.Y, (short)win.Width, (short)win.Height, (short)format, filePath);
+            if (memDest == MemDest.Foreground)
+            {
+                _lcdClear = false;
+            }
             return (ok);
         }
 

@@ -267,8 +267,9 @@ namespace CalnoTro
         internal void OnClearButtonClick(object sender, EventArgs e)
         {
             // With nothing captured, a click does nothing: no events are raised and the pad is not
-            // reactivated.
-            if (!HasSignatureOrFingerprint)
+            // reactivated. A failed or canceled fingerprint capture (sender is the form itself)
+            // still takes the whole path, which turns signing back on.
+            if (!HasSignatureOrFingerprint && sender != this)
             {
                 return;
             }
@@ -759,6 +760,7 @@ namespace CalnoTro
 
         public void FingerprintClear()
         {
+            _fingerprintPictureBox.Image?.Dispose();
             _fingerprintPictureBox.Image = null;
             Fingerprint.Clear();
             _fingerprintPictureBox.Visible = false;
@@ -768,7 +770,7 @@ namespace CalnoTro
 
         public void FingerprintDisplay()
         {
-            // The picture box owns this bitmap. It is released when FingerprintClear sets the
+            // The picture box owns this bitmap. It is disposed when FingerprintClear sets the
             // image to null.
             var bitmap = new Bitmap(new MemoryStream(Fingerprint.Bmp.SaveToByteArray()));
             _fingerprintPictureBox.Image = bitmap;
@@ -1495,7 +1497,7 @@ namespace CalnoTro
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (components != null))
+            if (disposing)
             {
                 // The timers are stopped and unhooked before the components are disposed, so no
                 // tick reaches a disposed form.
@@ -1504,7 +1506,7 @@ namespace CalnoTro
                 CheckConnectTimer.Enabled = false;
                 CheckConnectTimer.Tick -= OnCheckConnectTimerTick;
 
-                components.Dispose();
+                components?.Dispose();
             }
             base.Dispose(disposing);
         }

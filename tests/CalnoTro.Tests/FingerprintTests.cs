@@ -45,6 +45,13 @@ namespace CalnoTro.Tests
                 Assert.Equal(20 + 2 * (int)((30 * 4.72972972972973 - 20) / 2), BitConverter.ToInt32(image, 18));
                 Assert.Equal(8, BitConverter.ToInt16(image, 28));
             }
+
+            File.WriteAllBytes(bmpPath, new byte[0]);
+            using (var pad = Pad.Activated(script: "tap 6\nwait 700\ndown 120 100\nmove 150 150\nmove 180 100\nup\n", fingerprintBmp: bmpPath, options: Pad.Options("Fingerprint", "1")))
+            {
+                Assert.True(pad.Host.WaitFor("Signature"));
+                Assert.True(Pad.InkPixels(pad.Host.LastSignature.ImageEncoding) > 0);
+            }
         }
 
         [Fact]

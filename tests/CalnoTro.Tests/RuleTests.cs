@@ -54,6 +54,9 @@ namespace CalnoTro.Tests
                 Assert.True(pad.LcdClear);
                 pad.LCDWriteString(MemDest.Foreground, WriteMode.Transparent, full, "x");
                 Assert.False(pad.LcdClear);
+                pad.LCDRefresh(WriteMode.Clear, full);
+                pad.LCDWriteFile(MemDest.Foreground, WriteMode.Transparent, full, ImageFileFormatEnum.Bmp, "x.bmp");
+                Assert.False(pad.LcdClear);
 
                 pad.LCDRefresh(0, 0, 0, 320, 240);
                 pad.LcdCaptureMode = LcdCaptureMode.Autoerase;
