@@ -221,18 +221,18 @@ namespace Epic.ESignature.Interfaces
             }
 
             firstIndexOfReturn = stackTraceString.IndexOf("\n");
-            // The second pass works on the new first line and removes one DeviceException
-            // constructor frame if it is now at the top.
-            if ((firstIndexOfReturn >= 0) && (stackTraceString.IndexOf("DeviceException..ctor", 0, firstIndexOfReturn) >= 0))
+            // The second pass works on the new first line and removes the DeviceException
+            // constructor frames now at the top; a constructor that chains to another leaves two.
+            while ((firstIndexOfReturn >= 0) && (stackTraceString.IndexOf("DeviceException..ctor", 0, firstIndexOfReturn) >= 0))
             {
                 stackTraceString = stackTraceString.Substring(firstIndexOfReturn + 1, stackTraceString.Length - (firstIndexOfReturn + 1));
+                firstIndexOfReturn = stackTraceString.IndexOf("\n");
             }
 
             firstIndexOfReturn = stackTraceString.IndexOf("\n");
             // The third pass removes one DeviceStatus constructor frame, which is present when a
-            // DeviceStatus constructor built this exception. The passes run in this fixed order
-            // and each removes at most one line, so a matching frame that appears out of that
-            // order is kept.
+            // DeviceStatus constructor built this exception. The passes run in this fixed order,
+            // so a matching frame that appears out of that order is kept.
             if ((firstIndexOfReturn >= 0) && (stackTraceString.IndexOf("DeviceStatus..ctor", 0, firstIndexOfReturn) >= 0))
             {
                 stackTraceString = stackTraceString.Substring(firstIndexOfReturn + 1, stackTraceString.Length - (firstIndexOfReturn + 1));
