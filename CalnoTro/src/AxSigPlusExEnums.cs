@@ -1,6 +1,5 @@
 namespace CalnoTro
 {
-	// SigCaptureForm.AxSigPlusEx enums
 	public enum Coord { Tablet, Lcd }
 	/// <summary>
 	/// Member order fixes each value, so reordering changes the numbers passed as the underlying

@@ -1,8 +1,3 @@
-using System.Drawing.Imaging;
-using System.Windows.Forms;
-using PelviZa;
-using Microsoft.VisualBasic;
-
 namespace CalnoTro
 {
 	/// <summary>
