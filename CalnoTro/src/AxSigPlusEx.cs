@@ -73,7 +73,7 @@ namespace CalnoTro
             }
             set
             {
-                LCDCaptureMode = (int)(short)value;
+                LCDCaptureMode = (int)value;
             }
         }
 
@@ -102,7 +102,7 @@ namespace CalnoTro
         {
             // The string size is packed like the LCD size: height in the high 16 bits, width in
             // the low 16.
-            return (short)((int)GetLCDStringSize(text) >> 16);
+            return (short)(GetLCDStringSize(text) >> 16);
         }
 
         public short TextWidthOnLCD(string text)

@@ -90,9 +90,8 @@ namespace CalnoTro
 			// Left/right padding that widens the image to Option.AspectRatio. With a 413-high
 			// image and the default ratio near 4.73, the target width is about 1953, so a 261-wide
 			// image gets about 846 on each side.
-			var X = (short)((Bmp.Height * Option.AspectRatio - Bmp.Width) / 2.0);
-			byte frameType = 255;
-			centeredBmp.AddFrame(frameType, X, 0);
+			var horzFrame = (short)((Bmp.Height * Option.AspectRatio - Bmp.Width) / 2.0);
+			centeredBmp.AddFrame(BITMAP.WHITE, horzFrame, 0);
 			centeredBmp.SaveToFile(filename);
 		}
 
@@ -100,15 +99,15 @@ namespace CalnoTro
 		{
 			// Seven-byte XOR fold of the whole bitmap. Byte i goes into slot i % 7, so the Base64
 			// result is always 12 characters, and an empty bitmap gives all zeros.
-			var bufLen = new byte[7];
+			var key = new byte[7];
 			byte[] bmp = Bmp.SaveToByteArray();
 
 			int I;
 			for (I = 0; I < bmp.Length; I++) {
-				int pos = I % bufLen.Length;
-				bufLen[pos] = (byte)(bufLen[pos] ^ bmp[I]);
+				int pos = I % key.Length;
+				key[pos] = (byte)(key[pos] ^ bmp[I]);
 			}
-			string str = Convert.ToBase64String(bufLen);
+			string str = Convert.ToBase64String(key);
 			Log.Msg(F.L(), "FingerprintGetShortKey:'{0}'", str);
 
 			return str;
@@ -127,9 +126,8 @@ namespace CalnoTro
 			centeredBmp.LoadFromByteArray(Bmp.SaveToByteArray());
 			// Same centering frame as WriteImg, but returned as Base64 instead of written to a
 			// file.
-			var X = (short)((Bmp.Height * Option.AspectRatio - Bmp.Width) / 2.0);
-			byte frameType = 255;
-			centeredBmp.AddFrame(frameType, X, 0);
+			var horzFrame = (short)((Bmp.Height * Option.AspectRatio - Bmp.Width) / 2.0);
+			centeredBmp.AddFrame(BITMAP.WHITE, horzFrame, 0);
 			return Convert.ToBase64String(centeredBmp.SaveToByteArray());
 		}
 

@@ -9,7 +9,7 @@ namespace CalnoTro
         private readonly bool _xLineEnabled;
         private Rectangle _xLineBoundingRect;
         private readonly short _fontHeight;
-        private int xLineLeftIndent;
+        private int _xLineLeftIndent;
         private bool _xLineBackgroundLoaded;
 
         public SigBox(AxSigPlusEx axSigPlusEx, bool i_XLineEnabled, short i_FontHeight)
@@ -66,23 +66,23 @@ namespace CalnoTro
             // resizing the box after that does not redraw the line.
             if (!_xLineBackgroundLoaded)
             {
-                xLineLeftIndent = _fontHeight / 2;
-                _xLineBoundingRect.X = (short)(Left + xLineLeftIndent);
-                int num1 = AxSigPlusEx.TextWidthOnLCD("X");
-                int num2 = AxSigPlusEx.TextWidthOnLCD(new string('_', 1));
-                _xLineBoundingRect.Width = (short)(Width - xLineLeftIndent - num1);
+                _xLineLeftIndent = _fontHeight / 2;
+                _xLineBoundingRect.X = (short)(Left + _xLineLeftIndent);
+                int xWidth = AxSigPlusEx.TextWidthOnLCD("X");
+                int underscoreWidth = AxSigPlusEx.TextWidthOnLCD("_");
+                _xLineBoundingRect.Width = (short)(Width - _xLineLeftIndent - xWidth);
                 // Fills the space after the "X" with as many underscores as fit whole; a remainder
                 // narrower than one underscore is dropped.
-                string sString = "X" + new string('_', (short)(_xLineBoundingRect.Width / num2));
+                string xLineText = "X" + new string('_', (short)(_xLineBoundingRect.Width / underscoreWidth));
                 // The width is measured again from the final string, so the refresh covers exactly
                 // the drawn text.
-                _xLineBoundingRect.Width = AxSigPlusEx.TextWidthOnLCD(sString);
-                _xLineBoundingRect.Height = AxSigPlusEx.TextHeightOnLCD(sString);
+                _xLineBoundingRect.Width = AxSigPlusEx.TextWidthOnLCD(xLineText);
+                _xLineBoundingRect.Height = AxSigPlusEx.TextHeightOnLCD(xLineText);
                 // Places the X-line text so about 85% of its height sits above the point 80% down
                 // the box; for Top 0, Height 100 and text height 20, Y is 80 - 17 = 63.
                 _xLineBoundingRect.Y = (short)(Top + Height * 8L / 10L - _xLineBoundingRect.Height * 85L / 100L);
                 AxSigPlusEx.LCDWriteFile(MemDest.Background, WriteMode.Clear, _xLineBoundingRect, ImageFileFormatEnum.Bmp, "");
-                AxSigPlusEx.LCDWriteString(MemDest.Background, WriteMode.Transparent, _xLineBoundingRect, sString);
+                AxSigPlusEx.LCDWriteString(MemDest.Background, WriteMode.Transparent, _xLineBoundingRect, xLineText);
                 _xLineBackgroundLoaded = true;
             }
         }

@@ -181,7 +181,7 @@ namespace CalnoTro
             Load += OnLoad;
             _closeFormButton.Click += OnCloseButtonClick;
             _previousFormButton.Click += OnPreviousButtonClick;
-            _accepFormButton.Click += OnAcceptButtonClick;
+            _acceptFormButton.Click += OnAcceptButtonClick;
             _clearFormButton.Click += OnClearButtonClick;
             _nextFormButton.Click += OnNextButtonClick;
             _fingerprintFormButton.Click += OnFingerprintFormButtonClick;
@@ -342,10 +342,8 @@ namespace CalnoTro
             SaveOrigCtrlsLocation();
             Globals.PenIsDown = false;
 
-            System.Version v = Assembly.GetExecutingAssembly().GetName().Version;
-            _titleText = " V" + v.ToString() + _titleText + " SigPlus V";
-            String x = AxSigPlusEx.GetSigPlusVersionString();
-            _titleText += x;
+            _titleText = " V" + Assembly.GetExecutingAssembly().GetName().Version + _titleText + " SigPlus V";
+            _titleText += AxSigPlusEx.GetSigPlusVersionString();
             Text = Text + _titleText;
             _titleText = Text; //capture title
             Log.Msg(">OnLoad {0}", _titleText);
@@ -517,7 +515,7 @@ namespace CalnoTro
                 {
                     _clearLcdButton.CheckIfPressed();
                 }
-                if (_accepFormButton.Enabled)
+                if (_acceptFormButton.Enabled)
                 {
                     _acceptLcdButton.CheckIfPressed();
                 }
@@ -844,7 +842,7 @@ namespace CalnoTro
                 Control ctrl = ctrlSizes.Control;
                 if (ctrlSizes.TName == "Button")
                 {
-                    ctrl.Font = new Font(ctrl.Font.FontFamily, ScaleFontSize(OrigCtrlSizesList[i].FontSize));
+                    ctrl.Font = new Font(ctrl.Font.FontFamily, ScaleFontSize(ctrlSizes.FontSize));
                 }
                 if (ctrlSizes.TName == "PictureBox")
                 {
@@ -1030,13 +1028,13 @@ namespace CalnoTro
         internal void InitLcdButtonDims()
         {
             // Set all related LCD dimensions. Needed after we reopen port.
-            int smleScrBtnHeight;
-            smleScrBtnHeight = LcdYSize * 8 / 100;
-            smleScrBtnHeight = Math.Min(Math.Max(smleScrBtnHeight, 12), 28);
+            int lcdButtonHeight;
+            lcdButtonHeight = LcdYSize * 8 / 100;
+            lcdButtonHeight = Math.Min(Math.Max(lcdButtonHeight, 12), 28);
 
-            _leftArrowLcdButton.Init(AxSigPlusEx, (int)HotSpotId.LeftArrow, 0, 0, "<-", (short)smleScrBtnHeight, "Courier New");
-            _rightArrowLcdButton.Init(AxSigPlusEx, (int)HotSpotId.RightArrow, 0, 0, "->", (short)smleScrBtnHeight, "Courier New");
-            _fingerprintLcdButton.Init(AxSigPlusEx, (int)HotSpotId.Fingerprint, 0, 0, "Fngrprt", (short)smleScrBtnHeight, "Arial");
+            _leftArrowLcdButton.Init(AxSigPlusEx, (int)HotSpotId.LeftArrow, 0, 0, "<-", (short)lcdButtonHeight, "Courier New");
+            _rightArrowLcdButton.Init(AxSigPlusEx, (int)HotSpotId.RightArrow, 0, 0, "->", (short)lcdButtonHeight, "Courier New");
+            _fingerprintLcdButton.Init(AxSigPlusEx, (int)HotSpotId.Fingerprint, 0, 0, "Fngrprt", (short)lcdButtonHeight, "Arial");
 
             // Button widths are rounded to multiples of 8 before the buttons are right-aligned, so
             // their left edges fall on 8-pixel boundaries.
@@ -1052,12 +1050,12 @@ namespace CalnoTro
             _rightArrowLcdButton.Top = (short)(((LcdYSize * 40) / 100) - (_rightArrowLcdButton.Height / 2));
             _fingerprintLcdButton.Top = (short)(LcdYSize - _fingerprintLcdButton.Height - 1);
 
-            _acceptLcdButton.Init(AxSigPlusEx, (int)HotSpotId.Accept, 0, 0, "OK ", (short)smleScrBtnHeight, "Arial");
-            _clearLcdButton.Init(AxSigPlusEx, (int)HotSpotId.Clear, 0, 0, "Clear", (short)smleScrBtnHeight, "Arial");
+            _acceptLcdButton.Init(AxSigPlusEx, (int)HotSpotId.Accept, 0, 0, "OK ", (short)lcdButtonHeight, "Arial");
+            _clearLcdButton.Init(AxSigPlusEx, (int)HotSpotId.Clear, 0, 0, "Clear", (short)lcdButtonHeight, "Arial");
             _clearLcdButton.Top = (short)(((LcdYSize * 37) / 100) - (_clearLcdButton.Height / 2));
-            _previousLcdButton.Init(AxSigPlusEx, (int)HotSpotId.Previous, 0, 0, "Prev", (short)smleScrBtnHeight, "Arial");
+            _previousLcdButton.Init(AxSigPlusEx, (int)HotSpotId.Previous, 0, 0, "Prev", (short)lcdButtonHeight, "Arial");
             _previousLcdButton.Top = (short)(((LcdYSize * 63) / 100) - (_previousLcdButton.Height / 2));
-            _nextLcdButton.Init(AxSigPlusEx, (int)HotSpotId.Next, 0, 0, "Next", (short)smleScrBtnHeight, "Arial");
+            _nextLcdButton.Init(AxSigPlusEx, (int)HotSpotId.Next, 0, 0, "Next", (short)lcdButtonHeight, "Arial");
             _nextLcdButton.Top = (short)(LcdYSize - _nextLcdButton.Height - 1);
 
             _sigBox.Left = 0;
@@ -1373,8 +1371,7 @@ namespace CalnoTro
             // The stroke data is copied into the hidden second control after its settings have
             // been copied, so the image is drawn under the same logical size, compression and
             // encryption as the capture.
-            String SigString = AxSigPlusEx.SigString;
-            SigPlus2.SigString = SigString;
+            SigPlus2.SigString = AxSigPlusEx.SigString;
             if (zoomImage || Option.Zoom)
             {
                 SigPlus2.JustifyMode = 5;
@@ -1441,7 +1438,7 @@ namespace CalnoTro
             }
             // The form's Accept and Clear buttons need both the matching LCD button and a captured
             // signature or fingerprint.
-            _accepFormButton.Enabled = _acceptLcdButton.Visible && HasSignatureOrFingerprint;
+            _acceptFormButton.Enabled = _acceptLcdButton.Visible && HasSignatureOrFingerprint;
             _clearLcdButton.Visible = OnSigningPage & connected;
             _clearFormButton.Enabled = _clearLcdButton.Visible && HasSignatureOrFingerprint;
             // The fingerprint button is offered only before anything is captured, because a
@@ -1517,7 +1514,7 @@ namespace CalnoTro
 
         private Button _closeFormButton;
         private Button _previousFormButton;
-        private Button _accepFormButton;
+        private Button _acceptFormButton;
         private Button _clearFormButton;
         private Button _nextFormButton;
         private Button _fingerprintFormButton;
@@ -1533,7 +1530,7 @@ namespace CalnoTro
         {
             _closeFormButton = new System.Windows.Forms.Button();
             _previousFormButton = new System.Windows.Forms.Button();
-            _accepFormButton = new System.Windows.Forms.Button();
+            _acceptFormButton = new System.Windows.Forms.Button();
             _clearFormButton = new System.Windows.Forms.Button();
             _nextFormButton = new System.Windows.Forms.Button();
             _fingerprintFormButton = new System.Windows.Forms.Button();
@@ -1568,16 +1565,16 @@ namespace CalnoTro
             _previousFormButton.Text = "Previous";
             _previousFormButton.UseVisualStyleBackColor = true;
             // 
-            // _accepFormButton
+            // _acceptFormButton
             // 
-            _accepFormButton.Enabled = false;
-            _accepFormButton.Location = new System.Drawing.Point(750, 462);
-            _accepFormButton.Margin = new System.Windows.Forms.Padding(5, 6, 5, 6);
-            _accepFormButton.Name = "_accepFormButton";
-            _accepFormButton.Size = new System.Drawing.Size(125, 44);
-            _accepFormButton.TabIndex = 8;
-            _accepFormButton.Text = "Accept";
-            _accepFormButton.UseVisualStyleBackColor = true;
+            _acceptFormButton.Enabled = false;
+            _acceptFormButton.Location = new System.Drawing.Point(750, 462);
+            _acceptFormButton.Margin = new System.Windows.Forms.Padding(5, 6, 5, 6);
+            _acceptFormButton.Name = "_acceptFormButton";
+            _acceptFormButton.Size = new System.Drawing.Size(125, 44);
+            _acceptFormButton.TabIndex = 8;
+            _acceptFormButton.Text = "Accept";
+            _acceptFormButton.UseVisualStyleBackColor = true;
             // 
             // _clearFormButton
             // 
@@ -1625,7 +1622,7 @@ namespace CalnoTro
             // 
             // SigCaptureForm
             // 
-            AcceptButton = _accepFormButton;
+            AcceptButton = _acceptFormButton;
             AutoScaleDimensions = new System.Drawing.SizeF(10F, 25F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -1637,7 +1634,7 @@ namespace CalnoTro
             Controls.Add(_fingerprintFormButton);
             Controls.Add(_closeFormButton);
             Controls.Add(_previousFormButton);
-            Controls.Add(_accepFormButton);
+            Controls.Add(_acceptFormButton);
             Controls.Add(_clearFormButton);
             Controls.Add(_nextFormButton);
             Controls.Add(_zoomSigPlus2);
