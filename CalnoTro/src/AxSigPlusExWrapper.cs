@@ -43,14 +43,14 @@ namespace CalnoTro
 		private delegate bool LCDWriteBitmapSetDelegate( MemDest memDest, WriteMode writeMode, Rectangle winRect, Bitmap bitmap );
 		private delegate bool LCDWriteFileSetDelegate( MemDest memDest, WriteMode writeMode, Rectangle winRect, ImageFileFormatEnum format, string filePath );
 		private delegate bool LCDWriteStringSetDelegate( MemDest memDest, WriteMode writeMode, Rectangle winRect, string text );
-		private delegate AxHost.State OcxStatetGetDelegate();
-		private delegate void OcxStatetSetDelegate(AxHost.State s);
+		private delegate AxHost.State OcxStateGetDelegate();
+		private delegate void OcxStateSetDelegate(AxHost.State s);
 		private delegate void SetLCDCompressionParametersDelegate( short LCDZCompressionMode, short newLCDZCompressionMode, short LCDFastCompressionFactor, short LCDSlowCompressionFactor );
 		private delegate void SetLcdCaptureModeDelegate( LcdCaptureMode m );
 		private delegate void SetSigWindowRectSetDelegate(Coord coord, Rectangle winRect);
 		private delegate void SetSigWindowSetDelegate( Coord coord, int left, int top, int width, int height );
 		private delegate void SetTabletTypeDelegate( TabletTypeEnum t );
-		private delegate void setAntiAliasParametersDelegate( short enable, int lineScale, int spotSize );
+		private delegate void SetAntiAliasParametersDelegate( short enable, int lineScale, int spotSize );
 
 		public TabletTypeEnum TabletTypeEnum
 		{
@@ -80,8 +80,8 @@ namespace CalnoTro
 
 		public AxHost.State OcxState
 		{
-			get => (AxHost.State) _axSigPlusEx.Invoke( new OcxStatetGetDelegate( () => _axSigPlusEx.OcxState ) );
-			set => _axSigPlusEx.Invoke( new OcxStatetSetDelegate( s => _axSigPlusEx.OcxState = s ), value );
+			get => (AxHost.State) _axSigPlusEx.Invoke( new OcxStateGetDelegate( () => _axSigPlusEx.OcxState ) );
+			set => _axSigPlusEx.Invoke( new OcxStateSetDelegate( s => _axSigPlusEx.OcxState = s ), value );
 		}
 
 		public string KeyString
@@ -244,12 +244,12 @@ namespace CalnoTro
 
 		public short TextHeightOnLCD( string text )
 		{
-			return (short) _axSigPlusEx.Invoke( new Int16DelegateSetString( b => _axSigPlusEx.TextHeightOnLCD( b ) ), text );
+			return (short) _axSigPlusEx.Invoke( new Int16DelegateSetString( t => _axSigPlusEx.TextHeightOnLCD( t ) ), text );
 		}
 
 		public short TextWidthOnLCD( string text )
 		{
-			return (short) _axSigPlusEx.Invoke( new Int16DelegateSetString( b => _axSigPlusEx.TextWidthOnLCD( b ) ), text );
+			return (short) _axSigPlusEx.Invoke( new Int16DelegateSetString( t => _axSigPlusEx.TextWidthOnLCD( t ) ), text );
 		}
 
 		public bool LCDRefresh( WriteMode writeMode, Rectangle winRect )
@@ -261,12 +261,12 @@ namespace CalnoTro
 
 		public bool LCDRefresh( short writeMode, short xPos, short yPos, short xSize, short ySize )
 		{
-			return (bool) _axSigPlusEx.Invoke( new LCDRefreshDelegate( (b, e, f, h, i) => _axSigPlusEx.LCDRefresh( b, e, f, h, i ) ), writeMode, xPos, yPos, xSize, ySize );
+			return (bool) _axSigPlusEx.Invoke( new LCDRefreshDelegate( (mode, x, y, w, h) => _axSigPlusEx.LCDRefresh( mode, x, y, w, h ) ), writeMode, xPos, yPos, xSize, ySize );
 		}
 
 		public void KeyPadAddHotSpot( short hotSpotId, Coord coord, Rectangle box )
 		{
-			_axSigPlusEx.Invoke( new KeyPadHotSpotDelegate( (b, e, f) => _axSigPlusEx.KeyPadAddHotSpot( b, e, f ) ), hotSpotId, coord, box );
+			_axSigPlusEx.Invoke( new KeyPadHotSpotDelegate( (id, c, r) => _axSigPlusEx.KeyPadAddHotSpot( id, c, r ) ), hotSpotId, coord, box );
 		}
 
 		public bool LCDSetWindow( Rectangle box )
@@ -279,34 +279,34 @@ namespace CalnoTro
 
 		public bool LCDSetWindow( int left, int top, int width, int height )
 		{
-			return (bool) _axSigPlusEx.Invoke( new LCDSetWindowDelegate( (b, e, f, h) =>_axSigPlusEx.LCDSetWindow( b, e, f, h ) ), left, top, width, height );
+			return (bool) _axSigPlusEx.Invoke( new LCDSetWindowDelegate( (x, y, w, h) =>_axSigPlusEx.LCDSetWindow( x, y, w, h ) ), left, top, width, height );
 		}
 
 		public void SetSigWindow(Coord coord, Rectangle box )
 		{
-			_axSigPlusEx.Invoke( new SetSigWindowRectSetDelegate( (b, e) => _axSigPlusEx.SetSigWindow( b, e ) ), coord, box );
+			_axSigPlusEx.Invoke( new SetSigWindowRectSetDelegate( (c, r) => _axSigPlusEx.SetSigWindow( c, r ) ), coord, box );
 		}
 
 		public void SetSigWindow(Coord coord, int left, int top, int width, int height )
 		{
-			_axSigPlusEx.Invoke( new SetSigWindowSetDelegate( (b, e, f, h, i) => _axSigPlusEx.SetSigWindow( b, e, f, h, i) ), coord, left, top, width, height);
+			_axSigPlusEx.Invoke( new SetSigWindowSetDelegate( (c, x, y, w, h) => _axSigPlusEx.SetSigWindow( c, x, y, w, h) ), coord, left, top, width, height);
 		}
 
 		public bool LCDWriteBitmap( MemDest memDest, WriteMode writeMode, Rectangle winRect, Bitmap bitmap )
 		{
-			return (bool) _axSigPlusEx.Invoke( new LCDWriteBitmapSetDelegate( (b, e, f, h) => _axSigPlusEx.LCDWriteBitmap( b, e, f, h ) ), memDest, writeMode, winRect, bitmap );
+			return (bool) _axSigPlusEx.Invoke( new LCDWriteBitmapSetDelegate( (dest, mode, r, bmp) => _axSigPlusEx.LCDWriteBitmap( dest, mode, r, bmp ) ), memDest, writeMode, winRect, bitmap );
 		}
 
 		public bool LCDWriteFile( MemDest memDest, WriteMode writeMode, Rectangle winRect, ImageFileFormatEnum format, string filePath )
 		{
-			return (bool) _axSigPlusEx.Invoke( new LCDWriteFileSetDelegate( (b, e, f, h, text) => _axSigPlusEx.LCDWriteFile( b, e, f, h, text ) ), memDest, writeMode, winRect, format, filePath );
+			return (bool) _axSigPlusEx.Invoke( new LCDWriteFileSetDelegate( (dest, mode, r, fmt, path) => _axSigPlusEx.LCDWriteFile( dest, mode, r, fmt, path ) ), memDest, writeMode, winRect, format, filePath );
 		}
 
 		/// <summary>
-		/// The parameter b is never used. The six shorts are cast directly to the enums and to a
+		/// The parameter unused is never used. The six shorts are cast directly to the enums and to a
 		/// Rectangle, so the caller must pass enum values that are valid for MemDest and WriteMode.
 		/// </summary>
-		public bool LCDWriteString( short memDest, short writeMode, short xPos, short yPos, short xSize, short ySize, short b, string text )
+		public bool LCDWriteString( short memDest, short writeMode, short xPos, short yPos, short xSize, short ySize, short unused, string text )
 		{
 			// The Rectangle is built as x, y, width, height, so xSize and ySize are widths, not
 			// right and bottom edges.
@@ -316,7 +316,7 @@ namespace CalnoTro
 
 		public bool LCDWriteString( MemDest memDest, WriteMode writeMode, Rectangle winRect, string text )
 		{
-			return (bool) _axSigPlusEx.Invoke( new LCDWriteStringSetDelegate( ( b, e, f, h ) => _axSigPlusEx.LCDWriteString( b, e, f, h ) ), memDest, writeMode, winRect, text );
+			return (bool) _axSigPlusEx.Invoke( new LCDWriteStringSetDelegate( ( dest, mode, r, t ) => _axSigPlusEx.LCDWriteString( dest, mode, r, t ) ), memDest, writeMode, winRect, text );
 		}
 
 		[SuppressMessage( "ReSharper", "AccessToStaticMemberViaDerivedType" )]
@@ -332,7 +332,7 @@ namespace CalnoTro
 			// The lambda ignores its own parameters and uses the captured enable, lineScale and
 			// spotSize. The values passed to Invoke still have to match the delegate signature, or
 			// Invoke throws when the arguments are bound.
-			_axSigPlusEx.Invoke( new setAntiAliasParametersDelegate( (Enable, LineScale, SpotSize) => _axSigPlusEx.SetAntiAliasParameters( enable, lineScale, spotSize ) ), enable, lineScale, spotSize );
+			_axSigPlusEx.Invoke( new SetAntiAliasParametersDelegate( (Enable, LineScale, SpotSize) => _axSigPlusEx.SetAntiAliasParameters( enable, lineScale, spotSize ) ), enable, lineScale, spotSize );
 		}
 
 		/// <summary>
@@ -379,22 +379,22 @@ namespace CalnoTro
 		{
 			// The static ImageFileFormatExt still marshals through the shared control, so it
 			// throws until some wrapper has been constructed and that control has a window handle.
-			return (string) _axSigPlusEx.Invoke( new ImageFileFormatExtDelegate( b => AxSigPlusEx.ImageFileFormatExt( b ) ), fileFormat );
+			return (string) _axSigPlusEx.Invoke( new ImageFileFormatExtDelegate( f => AxSigPlusEx.ImageFileFormatExt( f ) ), fileFormat );
 		}
 
 		public void SetEventEnableMask( short mask )
 		{
-			_axSigPlusEx.Invoke( new Int16SetDelegate( b => _axSigPlusEx.SetEventEnableMask( b ) ), mask );
+			_axSigPlusEx.Invoke( new Int16SetDelegate( m => _axSigPlusEx.SetEventEnableMask( m ) ), mask );
 		}
 
 		public void SetLCDType( short lcdType )
 		{
-			_axSigPlusEx.Invoke( new Int16SetDelegate( b => _axSigPlusEx.SetLCDType( b ) ), lcdType );
+			_axSigPlusEx.Invoke( new Int16SetDelegate( t => _axSigPlusEx.SetLCDType( t ) ), lcdType );
 		}
 
 		public void LCDSetTabletMap( short newLCDType, short newLCDXSize, short newLCDYSize, short newLCDXStart, short newLCDYStart, short newLCDXStop, short newLCDYStop )
 		{
-			_axSigPlusEx.Invoke( new LCDSetTabletMapDelegate( (b, e, f, h, i, k, m) => _axSigPlusEx.LCDSetTabletMap( b, e, f, h, i, k, m ) ), newLCDType, newLCDXSize, newLCDYSize, newLCDXStart, newLCDYStart, newLCDXStop, newLCDYStop );
+			_axSigPlusEx.Invoke( new LCDSetTabletMapDelegate( (type, xSize, ySize, xStart, yStart, xStop, yStop) => _axSigPlusEx.LCDSetTabletMap( type, xSize, ySize, xStart, yStart, xStop, yStop ) ), newLCDType, newLCDXSize, newLCDYSize, newLCDXStart, newLCDYStart, newLCDXStop, newLCDYStop );
 		}
 
 		public bool TabletConnectQuery()
