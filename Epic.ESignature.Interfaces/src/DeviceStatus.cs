@@ -43,7 +43,7 @@ namespace Epic.ESignature.Interfaces
         /// Keeps the connection state of toClone but discards its exception. The replacement is a
         /// new FATAL DeviceException with ex as its inner exception.
         /// </summary>
-        public DeviceStatus(DeviceStatus toClone, Exception ex) : this((DeviceStatus?)toClone)
+        public DeviceStatus(DeviceStatus toClone, Exception ex) : this(toClone)
         {
             // Because the wrapping constructor prefers ex's own trace, a thrown ex keeps its
             // original stack in the new exception.

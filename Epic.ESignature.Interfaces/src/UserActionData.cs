@@ -29,12 +29,12 @@ namespace Epic.ESignature.Interfaces
             }
             else
             {
-                var doActData = (UserActionData)toClone;
+                var userActionData = (UserActionData)toClone;
 
-                Action = doActData.Action;
+                Action = userActionData.Action;
                 // Data is a nullable struct whose strings are immutable, so assigning it copies
                 // the value and shares nothing mutable with the source.
-                Data = doActData.Data;
+                Data = userActionData.Data;
             }
         }
 

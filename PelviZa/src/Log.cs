@@ -96,7 +96,7 @@ namespace PelviZa
         public static void Msg(FileLine i_FileLine, string format  , params object[] parms)
         {
             if (!Enabled) return; 
-            s_LogSemiphore.WaitOne();
+            s_LogSemaphore.WaitOne();
             try
             {
                 var nowString = DateTime.Now.ToString("yy-MM-dd HH:mm:ss");
@@ -120,10 +120,10 @@ namespace PelviZa
             }
             finally
             {
-                s_LogSemiphore.Set();
+                s_LogSemaphore.Set();
             }
         }
-        readonly static EventWaitHandle s_LogSemiphore = new AutoResetEvent(true);
+        readonly static EventWaitHandle s_LogSemaphore = new AutoResetEvent(true);
 
         static bool s_Initialized = false;
         static bool s_Enabled = false;
