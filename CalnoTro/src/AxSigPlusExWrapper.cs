@@ -45,7 +45,7 @@ namespace CalnoTro
 		private delegate bool LCDWriteStringSetDelegate( MemDest memDest, WriteMode writeMode, Rectangle winRect, string text );
 		private delegate AxHost.State OcxStateGetDelegate();
 		private delegate void OcxStateSetDelegate(AxHost.State s);
-		private delegate void SetLCDCompressionParametersDelegate( short LCDZCompressionMode, short newLCDZCompressionMode, short LCDFastCompressionFactor, short LCDSlowCompressionFactor );
+		private delegate void SetLCDCompressionParametersDelegate( short LCDCompressionMode, short LCDZCompressionMode, short LCDFastCompressionFactor, short LCDSlowCompressionFactor );
 		private delegate void SetLcdCaptureModeDelegate( LcdCaptureMode m );
 		private delegate void SetSigWindowRectSetDelegate(Coord coord, Rectangle winRect);
 		private delegate void SetSigWindowSetDelegate( Coord coord, int left, int top, int width, int height );
@@ -329,10 +329,7 @@ namespace CalnoTro
 
 		public void SetAntiAliasParameters( short enable, int lineScale, int spotSize )
 		{
-			// The lambda ignores its own parameters and uses the captured enable, lineScale and
-			// spotSize. The values passed to Invoke still have to match the delegate signature, or
-			// Invoke throws when the arguments are bound.
-			_axSigPlusEx.Invoke( new SetAntiAliasParametersDelegate( (Enable, LineScale, SpotSize) => _axSigPlusEx.SetAntiAliasParameters( enable, lineScale, spotSize ) ), enable, lineScale, spotSize );
+			_axSigPlusEx.Invoke( new SetAntiAliasParametersDelegate( (e, l, s) => _axSigPlusEx.SetAntiAliasParameters( e, l, s ) ), enable, lineScale, spotSize );
 		}
 
 		/// <summary>
@@ -404,11 +401,8 @@ namespace CalnoTro
 
 		public void SetLCDCompressionParameters( short newLCDCompressionMode, short newLCDZCompressionMode, short newLCDFastCompressionFactor, short newLCDSlowCompressionFactor )
 		{
-			// As with SetAntiAliasParameters, the lambda uses the captured method arguments rather
-			// than its own parameters. The four trailing arguments exist only to satisfy the
-			// delegate's signature.
-			_axSigPlusEx.Invoke( new SetLCDCompressionParametersDelegate( (LCDCompressionMode, LCDZCompressionMode, LCDFastCompressionFactor, LCDSlowCompressionFactor) =>
-				_axSigPlusEx.SetLCDCompressionParameters( newLCDCompressionMode, newLCDZCompressionMode, newLCDFastCompressionFactor, newLCDSlowCompressionFactor ) ),
+			_axSigPlusEx.Invoke( new SetLCDCompressionParametersDelegate( (mode, zMode, fast, slow) =>
+				_axSigPlusEx.SetLCDCompressionParameters( mode, zMode, fast, slow ) ),
 				newLCDCompressionMode, newLCDZCompressionMode, newLCDFastCompressionFactor, newLCDSlowCompressionFactor );
 		}
 

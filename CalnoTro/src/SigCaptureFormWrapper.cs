@@ -138,17 +138,13 @@ namespace CalnoTro
 	    /// </summary>
 	    public void Close() => _sigCaptureForm.Invoke((MethodInvoker)(() => _sigCaptureForm?.Close()));
 
-	    /// <summary>
-	    /// The lambda ignores its parameter and captures always directly; the passed argument and
-	    /// the captured value are the same.
-	    /// </summary>
-	    internal void BringWindowToTop(bool always) => _sigCaptureForm.Invoke((BoolSetDelegate)(b => _sigCaptureForm.BringWindowToTop(always)), always);
+	    internal void BringWindowToTop(bool always) => _sigCaptureForm.Invoke((BoolSetDelegate)(b => _sigCaptureForm.BringWindowToTop(b)), always);
 
 	    public int LCDSinglePageContentHeight() => (int)_sigCaptureForm.Invoke((Int32Delegate)(() => _sigCaptureForm.LCDSinglePageContentHeight()));
 
 	    public int LCDMultiPageContentHeight() => (int)_sigCaptureForm.Invoke((Int32Delegate)(() => _sigCaptureForm.LCDMultiPageContentHeight()));
 
-	    public void SetTopmost(bool toppmost) => _sigCaptureForm.Invoke((BoolSetDelegate)(b => _sigCaptureForm.SetTopmost(b)), toppmost);
+	    public void SetTopmost(bool topmost) => _sigCaptureForm.Invoke((BoolSetDelegate)(b => _sigCaptureForm.SetTopmost(b)), topmost);
 
 	    public void ResizeControls(Form frm) => _sigCaptureForm.Invoke((FormSetDelegate)delegate(Form f) { _sigCaptureForm.ResizeControls(f); }, frm);
 
@@ -178,11 +174,7 @@ namespace CalnoTro
 
 	    public void ClearSigLocal() => _sigCaptureForm.Invoke((MethodInvoker)(() => _sigCaptureForm.ClearSigLocal()));
 
-	    /// <summary>
-	    /// Unlike the other members, this forwards to ReopenPortIfNeeded with a different
-	    /// capitalisation.
-	    /// </summary>
-	    internal bool ReOpenPortIfNeeded() => (bool)_sigCaptureForm.Invoke((BoolDelegate)(() => _sigCaptureForm.ReopenPortIfNeeded()));
+	    internal bool ReopenPortIfNeeded() => (bool)_sigCaptureForm.Invoke((BoolDelegate)(() => _sigCaptureForm.ReopenPortIfNeeded()));
 
 	    public void FingerprintClear() => _sigCaptureForm.Invoke((MethodInvoker)(() => _sigCaptureForm.FingerprintClear()));
 
