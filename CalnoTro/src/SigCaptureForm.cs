@@ -190,7 +190,7 @@ namespace CalnoTro
             LcdButton.SimulatePenUpEvent += OnPenUp;
 
             _zoomSigPlus2.JustifyMode = 5;
-            _zoomSigPlus2.ImageFileFormat = 0;
+            _zoomSigPlus2.ImageFileFormatEnum = ImageFileFormatEnum.Bmp;
             axSigPlusEx = AxSigPlusEx;
 
             _newSigDataTimer.Interval = 333; //1/3 second

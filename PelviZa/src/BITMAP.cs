@@ -217,7 +217,7 @@ namespace PelviZa
         /// <returns></returns>
         public Int32 StoredWidth(Int32 i_Width, Int16 i_BytesPerPixel)
         {
-            return Util.MakeMultipleOf(i_Width * i_BytesPerPixel, 4) ;
+            return Util.MakeMultipleOf(i_Width * i_BytesPerPixel, PIXEL_BYTE_ROW_MULTIPLE) ;
         }
 
         /// <summary>
@@ -235,7 +235,7 @@ namespace PelviZa
             _reserved = 0;
             _bitmapOffset = GetInt32(i_ArrayOfBytes, 10);
             // DIB HEADER fields
-            _bmpHeaderSize = GetInt32(i_ArrayOfBytes, 14);
+            _bmpHeaderSize = GetInt32(i_ArrayOfBytes, BMP_FILE_HDR_SIZE);
             _width = GetInt32(i_ArrayOfBytes, 18);
             _height = GetInt32(i_ArrayOfBytes, 22);
             _planes = GetInt16(i_ArrayOfBytes, 26);
