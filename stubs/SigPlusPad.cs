@@ -10,7 +10,7 @@
 //   SIGPLUS_TRACE     a file that gets a line for each port change, text, refresh, hot spot and
 //                     pen event, so that a run can be checked afterwards
 // Coordinates are the screen's, and the logical tablet is the screen's size unless it is set.
-// Members that no job reaches keep what they are given.
+// Members whose value the pad itself does not use keep what they are given.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -334,7 +334,7 @@ namespace SIGPLUSLib
             }
         }
 
-        // Members that no job reaches.
+        // Members whose value the pad itself does not use.
         public short ImageFileFormat { get; set; }
         public short ImageXSize { get; set; }
         public short ImageYSize { get; set; }

@@ -11,7 +11,7 @@ using Xunit;
 namespace CalnoTro.Tests
 {
     /// <summary>
-    /// The rules the jobs rest on, each tried where a fault would hide.
+    /// The rules that the capture form and its utilities rest on, each tried where a fault would hide.
     /// </summary>
     public class RuleTests
     {
